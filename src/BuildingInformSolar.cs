@@ -17,9 +17,14 @@ public class BuildingInformSolar : MonoBehaviour
     public GameObject BuildingsList;
     private void Awake()
     {
+        UnlockFromScience(this, building_data_Solar, BuildingsList);
+    }
+    // BuildingInform 的 building_data（List 派生自 List_Solar）也走这一段
+    public static void UnlockFromScience(Component self, List_Solar[] building_data_Solar, GameObject BuildingsList)
+    {
         // Other objects that carry this component keep their data but skip the unlock pass and the
         // dropdown.
-        if (this.gameObject.name == "Control")
+        if (self.gameObject.name == "Control")
         {
             MapList.Science scien = GameObject.Find("GlobalEco").GetComponent<MapList>().all.data.science_data;
             // This is the dropdown's own options list, so the Add calls below append straight to

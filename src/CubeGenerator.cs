@@ -19,8 +19,8 @@ public class CubeGenerator : MonoBehaviour
         {
             for (int i = 0; i < width; i++)
             {
-                MapGenerator cube1 = new MapGenerator();
-                MapGenerator father1 = new MapGenerator();
+                GameObject cube1 = GameObject.Find("CubePre");
+                GameObject father1 = gameObject;
 
                 Destroy(GameObject.Find("CubePre"), 0.5f);
 

@@ -30,6 +30,7 @@ public class CultureInform : MonoBehaviour
 
     public GameObject CulturesList;
     public GameObject Culturesplane;
+    public GameObject Vide;
     public List<CultureList> data = new List<CultureList>();
 
 
@@ -57,7 +58,8 @@ public class CultureInform : MonoBehaviour
         {
             if (item.name == culturename)
             {
-
+                Vide.GetComponent<VIDE_Assign>().alias = item.name;
+                Vide.GetComponent<VIDE_Assign>().assignedDialogue = item.engname;
             }
         }
     }
