@@ -1,0 +1,135 @@
+/*
+ * Stand-in for the Unity engine (not Unity's source): scenes and their loading. A load asked for
+ * finishes at the next frame: the old scene's objects go (except DontDestroyOnLoad ones), the builder
+ * the host registered under that name makes the new one, Awake/OnEnable run, sceneLoaded fires, Start runs.
+ */
+using System;
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+    public class AsyncOperation : YieldInstruction
+    {
+        public bool isDone { get; internal set; }
+        public float progress { get; internal set; }
+        public bool allowSceneActivation { get; set; } = true;
+        public int priority { get; set; }
+        public event Action<AsyncOperation> completed;
+        internal void Finish()
+        {
+            isDone = true; progress = 1;
+            try { completed?.Invoke(this); } catch (Exception e) { Debug.LogException(Runtime.Unwrap(e)); }
+        }
+    }
+}
+
+namespace UnityEngine.SceneManagement
+{
+    public enum LoadSceneMode { Single = 0, Additive = 1 }
+
+    internal sealed class SceneData
+    {
+        internal readonly string name;
+        internal readonly int buildIndex;
+        internal bool loaded;
+        internal SceneData(string name, int buildIndex) { this.name = name; this.buildIndex = buildIndex; }
+    }
+
+    public struct Scene
+    {
+        readonly SceneData d;
+        internal Scene(SceneData d) { this.d = d; }
+        public string name => d?.name;
+        public int buildIndex => d?.buildIndex ?? -1;
+        public bool isLoaded => d != null && d.loaded;
+        public int handle => d == null ? 0 : d.GetHashCode();
+        public string path => d == null ? "" : "Assets/Scenes/" + d.name + ".unity";
+        public bool IsValid() => d != null;
+        public GameObject[] GetRootGameObjects()
+        {
+            var sd = d;
+            return Runtime.all.FindAll(g => !g.destroyed && g.tr.parentT is null && g.sceneData == sd && sd != null).ToArray();
+        }
+        public int rootCount => GetRootGameObjects().Length;
+        public static bool operator ==(Scene a, Scene b) => a.d == b.d;
+        public static bool operator !=(Scene a, Scene b) => a.d != b.d;
+        public override bool Equals(object o) => o is Scene s && s.d == d;
+        public override int GetHashCode() => handle;
+    }
+
+    public static class SceneManager
+    {
+        static SceneData active;
+        internal static readonly SceneData ddol = new SceneData("DontDestroyOnLoad", -1);
+        static readonly List<(string name, LoadSceneMode mode, AsyncOperation op)> pending = new List<(string, LoadSceneMode, AsyncOperation)>();
+
+        /// <summary>The scene new objects go to (an empty untitled one before any load).</summary>
+        internal static SceneData Active => active ??= new SceneData("", -1) { loaded = true };
+
+        public static event Action<Scene, LoadSceneMode> sceneLoaded;
+        public static event Action<Scene> sceneUnloaded;
+        public static int sceneCount => 1;
+        public static int sceneCountInBuildSettings => Host.scenes.Count;
+
+        public static Scene GetActiveScene() => new Scene(Active);
+        public static bool SetActiveScene(Scene scene) => false;
+        public static void LoadScene(string sceneName) => LoadScene(sceneName, LoadSceneMode.Single);
+        public static void LoadScene(string sceneName, LoadSceneMode mode) => pending.Add((sceneName, mode, null));
+        public static void LoadScene(int sceneBuildIndex) => LoadScene(NameOf(sceneBuildIndex));
+        public static AsyncOperation LoadSceneAsync(string sceneName) => LoadSceneAsync(sceneName, LoadSceneMode.Single);
+        public static AsyncOperation LoadSceneAsync(string sceneName, LoadSceneMode mode)
+        {
+            var op = new AsyncOperation();
+            pending.Add((sceneName, mode, op));
+            return op;
+        }
+        public static AsyncOperation LoadSceneAsync(int sceneBuildIndex) => LoadSceneAsync(NameOf(sceneBuildIndex));
+        static string NameOf(int i) { var l = new List<string>(Host.scenes.Keys); return i >= 0 && i < l.Count ? l[i] : "#" + i; }
+
+        internal static void Reset() { active = null; pending.Clear(); sceneLoaded = null; sceneUnloaded = null; }
+
+        internal static void ProcessLoads()
+        {
+            for (int guard = 0; guard < 8 && pending.Count > 0; guard++)
+            {
+                var (name, mode, op) = pending[0];
+                pending.RemoveAt(0);
+                Load(name, mode);
+                op?.Finish();
+            }
+        }
+
+        static void Load(string name, LoadSceneMode mode)
+        {
+            if (name == null || !Host.scenes.TryGetValue(name, out var build))
+            {
+                Debug.LogError("Scene '" + name + "' couldn't be loaded because it has not been added to the build settings or the AssetBundle has not been loaded.");
+                return;
+            }
+            var old = active;
+            if (mode == LoadSceneMode.Single)
+            {
+                foreach (var g in Runtime.all.ToArray())
+                    if (!g.destroyed && g.tr.parentT is null && g.sceneData != null && g.sceneData != ddol) Runtime.DestroyNow(g);
+                Runtime.Compact();
+                if (old != null) { old.loaded = false; try { sceneUnloaded?.Invoke(new Scene(old)); } catch (Exception e) { Debug.LogException(Runtime.Unwrap(e)); } }
+            }
+            var sd = new SceneData(name, new List<string>(Host.scenes.Keys).IndexOf(name));
+            active = sd;
+            Runtime.building = true;
+            try { build(); }
+            catch (Exception e) { Debug.LogException(Runtime.Unwrap(e)); }
+            finally { Runtime.building = false; }
+            if (mode == LoadSceneMode.Additive && old != null) active = old;
+            sd.loaded = true;
+            Host.levelLoadTime = Time.now;
+            foreach (var g in Runtime.all.ToArray())
+                if (!g.destroyed && g.tr.parentT is null && g.sceneData == sd) Runtime.AwakeTree(g);
+            if (sceneLoaded != null)
+                foreach (var h in sceneLoaded.GetInvocationList())
+                    try { ((Action<Scene, LoadSceneMode>)h)(new Scene(sd), mode); }
+                    catch (Exception e) { Debug.LogException(Runtime.Unwrap(e)); }
+            Runtime.RunStarts();
+        }
+    }
+}
