@@ -152,7 +152,7 @@ public static partial class Game
 
         // Galaxy: the star systems, each clickable; 开普勒 is home and can't be entered.
         var galaxy = Obj("Galaxy", null);
-        foreach (var (n, need, x, z) in new[] { ("太阳", 0, 0f, 0f), ("开普勒", 0, 30f, 0f), ("半人马", 2, -30f, 20f), ("天狼", 5, 0f, 40f) })
+        foreach (var (n, need, x, z) in new[] { ("太阳", 0, 0f, 0f), ("开普勒", 0, 30f, 0f), ("半人马", 2, -30f, 20f), ("天狼", 20, 0f, 40f) })
         {
             var s = Obj(n, galaxy, typeof(SphereCollider), typeof(SelfCycle), typeof(SelectSolar)).Look(Color.yellow).At(x, 0, z);
             s.C<SelectSolar>().LevelNeed = need;
