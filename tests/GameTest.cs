@@ -22,9 +22,15 @@ public abstract class GameTest : IDisposable
 
     protected GameTest()
     {
-        Host.Reset();
         DataDir = Path.Combine(Path.GetTempPath(), "game-tests-" + Guid.NewGuid().ToString("N"));
         Directory.CreateDirectory(DataDir);
+        Restart();
+    }
+
+    /// <summary>As if the program started again: nothing kept but the data folder.</summary>
+    protected void Restart()
+    {
+        Host.Reset();
         Host.DataPath = DataDir;
         Host.Out = Out;
         // The scripts' own statics outlive a scene: start each test from a clean selection.

@@ -23,7 +23,7 @@ public class JobTests : GameTest
         saved.science_data.GlobalLevel = 7;
         Directory.CreateDirectory(Path.Combine(DataDir, "Save"));
         File.WriteAllText(Path.Combine(DataDir, "Save", "Save2.json"), JsonConvert.SerializeObject(saved));
-        Host.Reset(); Host.DataPath = DataDir; Host.Out = Out; Game.Register();
+        Restart();
         Menu();
         Do("call SaveAndLoad SaveAndLoad.SetIndex 2", "call SaveAndLoad SaveAndLoad.CallLoad",
            $"call {ContinueButton} ChangeScreen.StartGame", "wait 1.2");
@@ -79,7 +79,7 @@ public class JobTests : GameTest
         Assert.Equal(100, GameObject.FindWithTag("Map").transform.childCount);
         string first = JsonConvert.SerializeObject(earth);
 
-        Host.Reset(); Host.DataPath = DataDir; Host.Out = Out; Game.Register();
+        Restart();
         NewSurface(1234);
         Assert.Equal(first, JsonConvert.SerializeObject(Data.planet_data[Eco.NowMapListIndex]));
     }
@@ -214,7 +214,7 @@ public class JobTests : GameTest
         Do("gui");
         Assert.Contains("看不见的一行", Out.ToString().Substring(at));
 
-        Host.Reset(); Host.DataPath = DataDir; Host.Out = Out; Game.Register();
+        Restart();
         Menu();                                          // the next start reads them back
         Assert.Equal(0.25f, Get<Slider>("Volume").value);
         Assert.True(Get<Toggle>("DebugMode").isOn);
@@ -353,6 +353,9 @@ public class JobTests : GameTest
 
         Do("type TalkInput 执行命令[0]", "call ListenTalk ListenTalk.Check");
         Assert.True(Get<SoldeRel.QuantumDialogue.Demo.ListenTalk>("ListenTalk").NewList.activeSelf);
+        Do("type TalkInput 执行命令[详细说明]", "call ListenTalk ListenTalk.Check", "call Choice1 QD_ChoiceButton.Select");
+        Assert.Equal("详细说明", Get<SoldeRel.QuantumDialogue.QD_DialogueHandler>("ListenTalk").currentConversation);
+        Assert.Equal(1, Get<SoldeRel.QuantumDialogue.QD_DialogueDemo>("QD_ChoiceButtons").choice);
     }
 
     [Fact]
