@@ -16,14 +16,13 @@ namespace UnityEngine
     public static partial class Host
     {
         internal static readonly Dictionary<string, Action> scenes = new Dictionary<string, Action>();
-        internal static double levelLoadTime;
         static string dataPath;
 
         /// <summary>Game time of one frame (Time.deltaTime at timeScale 1).</summary>
         public static float FrameTime = 1f / 30f;
 
         /// <summary>Set by Application.Quit; Run stops reading input.</summary>
-        public static bool QuitRequested;
+        internal static bool QuitRequested;
 
         /// <summary>Application.persistentDataPath, a real folder (created on use): UNITY_PERSISTENT_DATA_PATH,
         /// else a folder under the user's local application data. Setting it drops the PlayerPrefs cache.</summary>
@@ -81,8 +80,6 @@ namespace UnityEngine
             {
                 SceneManager.ProcessLoads();
                 Time.frameCount++;
-                Time.unscaledDeltaTime = FrameTime;
-                Time.unscaledTime += FrameTime;
                 float dt = FrameTime * Time.timeScale;
                 Time.deltaTime = dt;
                 Time.now += dt;
@@ -239,33 +236,6 @@ namespace UnityEngine
             Random.Reset();
             Stick = default;
             QuitRequested = false;
-            levelLoadTime = 0;
-        }
-
-        /// <summary>Sets a field (any visibility, on the type or a base type) or a property, as the Inspector would.</summary>
-        public static void Set(object target, string member, object value)
-        {
-            for (var t = target.GetType(); t != null; t = t.BaseType)
-            {
-                var f = t.GetField(member, Runtime.DeclaredInstance);
-                if (f != null) { f.SetValue(target, value); return; }
-                var p = t.GetProperty(member, Runtime.DeclaredInstance);
-                if (p != null && p.CanWrite) { p.SetValue(target, value); return; }
-            }
-            throw new MissingFieldException(target.GetType().Name, member);
-        }
-
-        /// <summary>Reads a field or property of any visibility (for tests).</summary>
-        public static object Get(object target, string member)
-        {
-            for (var t = target.GetType(); t != null; t = t.BaseType)
-            {
-                var f = t.GetField(member, Runtime.DeclaredInstance);
-                if (f != null) return f.GetValue(target);
-                var p = t.GetProperty(member, Runtime.DeclaredInstance);
-                if (p != null && p.CanRead) return p.GetValue(target);
-            }
-            throw new MissingFieldException(target.GetType().Name, member);
         }
     }
 }

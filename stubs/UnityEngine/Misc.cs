@@ -14,24 +14,17 @@ namespace UnityEngine
     {
         internal static double now, fixedNow;
         public static float time => (float)now;
-        public static float timeSinceLevelLoad => (float)(now - Host.levelLoadTime);
-        public static float fixedTime => (float)fixedNow;
         public static float deltaTime { get; internal set; }
         public static float fixedDeltaTime { get; set; } = 0.02f;
         public static float timeScale { get; set; } = 1;
-        public static float unscaledDeltaTime { get; internal set; }
-        public static float unscaledTime { get; internal set; }
-        public static float realtimeSinceStartup => unscaledTime;
-        public static float smoothDeltaTime => deltaTime;
         public static int frameCount { get; internal set; }
-        internal static void Reset() { now = fixedNow = 0; deltaTime = unscaledDeltaTime = unscaledTime = 0; fixedDeltaTime = 0.02f; timeScale = 1; frameCount = 0; }
+        internal static void Reset() { now = fixedNow = 0; deltaTime = 0; fixedDeltaTime = 0.02f; timeScale = 1; frameCount = 0; }
     }
 
     public static class Input
     {
         internal static bool held, down, up;
         public static Vector3 mousePosition { get; internal set; }
-        public static Vector2 mouseScrollDelta => Vector2.zero;
         public static bool GetMouseButton(int button) => button == 0 && held;
         public static bool GetMouseButtonDown(int button) => button == 0 && down;
         public static bool GetMouseButtonUp(int button) => button == 0 && up;
@@ -41,15 +34,7 @@ namespace UnityEngine
         public static bool GetKeyDown(string name) => false;
         public static bool GetKeyUp(KeyCode key) => false;
         public static bool GetKeyUp(string name) => false;
-        public static bool GetButton(string name) => false;
-        public static bool GetButtonDown(string name) => false;
-        public static bool GetButtonUp(string name) => false;
         public static float GetAxis(string name) => 0;
-        public static float GetAxisRaw(string name) => 0;
-        public static bool anyKey => held;
-        public static bool anyKeyDown => down;
-        public static int touchCount => 0;
-        public static bool touchSupported => false;
         internal static void EndFrame() { down = up = false; }
         internal static void Reset() { held = down = up = false; mousePosition = Vector3.zero; }
     }
@@ -57,11 +42,7 @@ namespace UnityEngine
     public enum KeyCode
     {
         None = 0, Backspace = 8, Tab = 9, Return = 13, Escape = 27, Space = 32,
-        Alpha0 = 48, Alpha1, Alpha2, Alpha3, Alpha4, Alpha5, Alpha6, Alpha7, Alpha8, Alpha9,
-        A = 97, B, C, D, E, F, G, H, I, J, K, L, M, N, O, P, Q, R, S, T, U, V, W, X, Y, Z, Delete = 127,
-        UpArrow = 273, DownArrow, RightArrow, LeftArrow, F1 = 282, F2, F3, F4, F5,
-        RightShift = 303, LeftShift, RightControl, LeftControl, RightAlt, LeftAlt,
-        Mouse0 = 323, Mouse1, Mouse2,
+        A = 97, D = 100, S = 115, W = 119, UpArrow = 273, DownArrow, RightArrow, LeftArrow, LeftShift = 304, Mouse0 = 323, Mouse1, Mouse2,
     }
 
     public static class Resources
@@ -76,47 +57,21 @@ namespace UnityEngine
             if (o is null || systemTypeInstance.IsInstanceOfType(o)) return o;
             return o is GameObject g && typeof(Component).IsAssignableFrom(systemTypeInstance) ? g.GetComponent(systemTypeInstance) : null;
         }
-        public static T[] LoadAll<T>(string path) where T : Object
-        {
-            var r = new List<T>();
-            string p = Norm(path);
-            foreach (var kv in assets)
-                if ((p == "" || kv.Key.StartsWith(p + "/")) && kv.Value is T t && t) r.Add(t);
-            return r.ToArray();
-        }
-        public static void UnloadUnusedAssets() { }
     }
 
     public enum LogType { Error = 0, Assert = 1, Warning = 2, Log = 3, Exception = 4 }
     public enum RuntimePlatform { OSXEditor = 0, OSXPlayer = 1, WindowsPlayer = 2, WindowsEditor = 7, IPhonePlayer = 8, Android = 11, LinuxPlayer = 13, LinuxEditor = 16, WebGLPlayer = 17 }
-    public enum SystemLanguage { Chinese = 6, English = 10, ChineseSimplified = 40, ChineseTraditional = 41, Unknown = 42 }
 
     public static class Application
     {
         public delegate void LogCallback(string condition, string stackTrace, LogType type);
         static LogCallback registered;
         static bool dispatching;
-        public static event LogCallback logMessageReceived;
         public static string persistentDataPath => Host.DataPath;
-        public static string dataPath => Host.DataPath;
-        public static string streamingAssetsPath => Host.DataPath;
-        public static string temporaryCachePath => Path.GetTempPath();
         public static RuntimePlatform platform =>
             OperatingSystem.IsWindows() ? RuntimePlatform.WindowsPlayer : OperatingSystem.IsMacOS() ? RuntimePlatform.OSXPlayer : RuntimePlatform.LinuxPlayer;
         public static bool isPlaying => true;
-        public static bool isEditor => false;
-        public static bool isMobilePlatform => false;
-        public static bool isFocused => true;
-        public static SystemLanguage systemLanguage => SystemLanguage.ChineseSimplified;
-        public static string version => "1.0";
-        public static string productName => "";
-        public static string companyName => "";
-        public static string unityVersion => "stand-in";
-        public static int targetFrameRate { get; set; } = -1;
-        public static bool runInBackground { get; set; }
         public static void Quit() => Host.QuitRequested = true;
-        public static void Quit(int exitCode) => Quit();
-        public static void OpenURL(string url) { }
         /// <summary>Obsolete in Unity but used: one callback that gets every log line (null removes it).</summary>
         public static void RegisterLogCallback(LogCallback handler) => registered = handler;
         internal static void Dispatch(string condition, string stackTrace, LogType type)
@@ -126,17 +81,15 @@ namespace UnityEngine
             try
             {
                 registered?.Invoke(condition, stackTrace, type);
-                logMessageReceived?.Invoke(condition, stackTrace, type);
             }
             catch (Exception e) { Host.Out.WriteLine(Runtime.Unwrap(e).GetType().Name + " in a log callback: " + Runtime.Unwrap(e).Message); }
             finally { dispatching = false; }
         }
-        internal static void Reset() { registered = null; logMessageReceived = null; dispatching = false; targetFrameRate = -1; }
+        internal static void Reset() { registered = null; dispatching = false; }
     }
 
     public static class Debug
     {
-        public static bool isDebugBuild => true;
         static void Write(object message, LogType type, string stack = "")
         {
             string s = message == null ? "Null" : message.ToString();
@@ -146,13 +99,10 @@ namespace UnityEngine
         }
         public static void Log(object message) => Write(message, LogType.Log);
         public static void Log(object message, Object context) => Write(message, LogType.Log);
-        public static void LogFormat(string format, params object[] args) => Write(string.Format(format, args), LogType.Log);
         public static void LogWarning(object message) => Write(message, LogType.Warning);
         public static void LogWarning(object message, Object context) => Write(message, LogType.Warning);
-        public static void LogWarningFormat(string format, params object[] args) => Write(string.Format(format, args), LogType.Warning);
         public static void LogError(object message) => Write(message, LogType.Error);
         public static void LogError(object message, Object context) => Write(message, LogType.Error);
-        public static void LogErrorFormat(string format, params object[] args) => Write(string.Format(format, args), LogType.Error);
         /// <summary>Prints "Type: message" and the script line it came from, as Unity's console does.</summary>
         public static void LogException(Exception exception)
         {
@@ -161,14 +111,6 @@ namespace UnityEngine
                 if (line.Trim().StartsWith("at ") && !line.Contains(" System.") && !line.Contains(" UnityEngine.")) { where = line.Trim(); break; }
             Write(exception.GetType().Name + ": " + exception.Message + (where == "" ? "" : "\n  " + where), LogType.Exception, exception.StackTrace ?? "");
         }
-        public static void LogException(Exception exception, Object context) => LogException(exception);
-        public static void Assert(bool condition) { if (!condition) Write("Assertion failed", LogType.Assert); }
-        public static void Assert(bool condition, object message) { if (!condition) Write(message, LogType.Assert); }
-        public static void DrawLine(Vector3 start, Vector3 end) { }
-        public static void DrawLine(Vector3 start, Vector3 end, Color color, float duration = 0) { }
-        public static void DrawRay(Vector3 start, Vector3 dir) { }
-        public static void DrawRay(Vector3 start, Vector3 dir, Color color, float duration = 0) { }
-        public static void Break() { }
     }
 
     public static class PlayerPrefs
@@ -223,7 +165,6 @@ namespace UnityEngine
         public static string GetString(string key, string defaultValue = "") => D.TryGetValue(key, out var v) && v is string s ? s : defaultValue;
         public static bool HasKey(string key) => D.ContainsKey(key);
         public static void DeleteKey(string key) { if (D.Remove(key)) Save(); }
-        public static void DeleteAll() { D.Clear(); Save(); }
         internal static void Reset() => data = null;
     }
 
@@ -234,14 +175,9 @@ namespace UnityEngine
         public static CursorLockMode lockState { get; set; }
     }
 
-    public enum ScreenOrientation { Portrait = 1, PortraitUpsideDown = 2, LandscapeLeft = 3, LandscapeRight = 4, AutoRotation = 5 }
     public static class Screen
     {
         public static int width { get; internal set; } = 1920;
         public static int height { get; internal set; } = 1080;
-        public static float dpi => 96;
-        public static bool fullScreen { get; set; } = true;
-        public static ScreenOrientation orientation { get; set; } = ScreenOrientation.LandscapeLeft;
-        public static void SetResolution(int w, int h, bool full) { width = w; height = h; fullScreen = full; }
     }
 }

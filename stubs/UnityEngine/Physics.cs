@@ -9,8 +9,6 @@ using System.Collections.Generic;
 namespace UnityEngine
 {
     public enum QueryTriggerInteraction { UseGlobal, Ignore, Collide }
-    public enum ForceMode { Force = 0, Acceleration = 5, Impulse = 1, VelocityChange = 2 }
-    [Flags] public enum RigidbodyConstraints { None = 0, FreezePositionX = 2, FreezePositionY = 4, FreezePositionZ = 8, FreezeRotationX = 16, FreezeRotationY = 32, FreezeRotationZ = 64, FreezePosition = 14, FreezeRotation = 112, FreezeAll = 126 }
 
     public struct Ray
     {
@@ -19,7 +17,6 @@ namespace UnityEngine
         public Vector3 origin { get => o; set => o = value; }
         public Vector3 direction { get => d; set => d = value.normalized; }
         public Vector3 GetPoint(float distance) => o + d * distance;
-        public override string ToString() => "Origin: " + o + ", Dir: " + d;
     }
 
     public struct RaycastHit
@@ -29,7 +26,6 @@ namespace UnityEngine
         public Vector3 normal { get; set; }
         public float distance { get; set; }
         public Transform transform => collider ? collider.transform : null;
-        public Rigidbody rigidbody => collider ? collider.attachedRigidbody : null;
     }
 
     public struct LayerMask
@@ -64,14 +60,6 @@ namespace UnityEngine
         /// <summary>World-space hit along a normalized ray within max; none when the origin is strictly inside.</summary>
         internal abstract bool Hit(Ray ray, float max, out float dist, out Vector3 normal);
         internal abstract bool Holds(Vector3 p);
-        public bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance)
-        {
-            hitInfo = default;
-            if (!Hit(ray, maxDistance, out var d, out var n)) return false;
-            hitInfo = new RaycastHit { collider = this, distance = d, point = ray.GetPoint(d), normal = n };
-            return true;
-        }
-        public Vector3 ClosestPoint(Vector3 p) { var b = WorldBounds(); return Vector3.Max(b.min, Vector3.Min(b.max, p)); }
     }
 
     public class BoxCollider : Collider
@@ -84,6 +72,11 @@ namespace UnityEngine
         {
             var t = transform;
             Vector3 h = size * 0.5f, lo = default, hi = default;
+            if (Math.Abs(t.rotation.w) > 1 - 1e-7f)
+            {
+                var s = Vector3.Scale(h, t.lossyScale);
+                return new Bounds(t.TransformPoint(center), new Vector3(Math.Abs(s.x), Math.Abs(s.y), Math.Abs(s.z)) * 2);
+            }
             for (int i = 0; i < 8; i++)
             {
                 var p = t.TransformPoint(center + new Vector3((i & 1) == 0 ? -h.x : h.x, (i & 2) == 0 ? -h.y : h.y, (i & 4) == 0 ? -h.z : h.z));
@@ -221,25 +214,15 @@ namespace UnityEngine
 
     public class Rigidbody : Component
     {
-        public Vector3 velocity, angularVelocity;
-        public bool useGravity = true, isKinematic, detectCollisions = true;
-        public float mass = 1, drag, angularDrag = 0.05f;
-        public RigidbodyConstraints constraints;
-        public Vector3 position { get => transform.position; set => transform.position = value; }
-        public Quaternion rotation { get => transform.rotation; set => transform.rotation = value; }
-        public void MovePosition(Vector3 p) => transform.position = p;
-        public void MoveRotation(Quaternion q) => transform.rotation = q;
-        public void AddForce(Vector3 force, ForceMode mode = ForceMode.Force) { }
-        public void AddTorque(Vector3 torque, ForceMode mode = ForceMode.Force) { }
-        public void Sleep() { }
-        public void WakeUp() { }
+        public Vector3 velocity;
+        public bool useGravity = true, isKinematic;
+        public float mass = 1;
     }
 
     public static class Physics
     {
         public const int IgnoreRaycastLayer = 4, DefaultRaycastLayers = ~IgnoreRaycastLayer, AllLayers = ~0;
         public static bool queriesHitTriggers = true;
-        public static Vector3 gravity = new Vector3(0, -9.81f, 0);
 
         // colliders spanning more than BigSpan cells on an axis are kept in one list tested by every ray
         const float BigSpan = 6;
@@ -294,7 +277,7 @@ namespace UnityEngine
                 try { b = c.WorldBounds(); } catch (Exception) { continue; }
                 Vector3 mn = b.min, mx = b.max;
                 c.wmin = mn; c.wmax = mx;
-                c.aligned = c is BoxCollider && Math.Abs(Quaternion.Dot(c.transform.rotation, Quaternion.identity)) > 1 - 1e-7f;
+                c.aligned = c is BoxCollider && Math.Abs(c.transform.rotation.w) > 1 - 1e-7f;
                 if (mx.x - mn.x > BigSpan || mx.y - mn.y > BigSpan || mx.z - mn.z > BigSpan) { c.big = true; bigs.Add(c); continue; }
                 int x0 = CellOf(mn.x + Shrink), y0 = CellOf(mn.y + Shrink), z0 = CellOf(mn.z + Shrink);
                 int x1 = Math.Max(x0, CellOf(mx.x - Shrink)), y1 = Math.Max(y0, CellOf(mx.y - Shrink)), z1 = Math.Max(z0, CellOf(mx.z - Shrink));

@@ -13,12 +13,9 @@ namespace UnityEngine
         public bool isDone { get; internal set; }
         public float progress { get; internal set; }
         public bool allowSceneActivation { get; set; } = true;
-        public int priority { get; set; }
-        public event Action<AsyncOperation> completed;
         internal void Finish()
         {
             isDone = true; progress = 1;
-            try { completed?.Invoke(this); } catch (Exception e) { Debug.LogException(Runtime.Unwrap(e)); }
         }
     }
 }
@@ -42,19 +39,11 @@ namespace UnityEngine.SceneManagement
         public string name => d?.name;
         public int buildIndex => d?.buildIndex ?? -1;
         public bool isLoaded => d != null && d.loaded;
-        public int handle => d == null ? 0 : d.GetHashCode();
-        public string path => d == null ? "" : "Assets/Scenes/" + d.name + ".unity";
         public bool IsValid() => d != null;
-        public GameObject[] GetRootGameObjects()
-        {
-            var sd = d;
-            return Runtime.all.FindAll(g => !g.destroyed && g.tr.parentT is null && g.sceneData == sd && sd != null).ToArray();
-        }
-        public int rootCount => GetRootGameObjects().Length;
         public static bool operator ==(Scene a, Scene b) => a.d == b.d;
         public static bool operator !=(Scene a, Scene b) => a.d != b.d;
         public override bool Equals(object o) => o is Scene s && s.d == d;
-        public override int GetHashCode() => handle;
+        public override int GetHashCode() => d == null ? 0 : d.GetHashCode();
     }
 
     public static class SceneManager
@@ -67,15 +56,10 @@ namespace UnityEngine.SceneManagement
         internal static SceneData Active => active ??= new SceneData("", -1) { loaded = true };
 
         public static event Action<Scene, LoadSceneMode> sceneLoaded;
-        public static event Action<Scene> sceneUnloaded;
-        public static int sceneCount => 1;
-        public static int sceneCountInBuildSettings => Host.scenes.Count;
 
         public static Scene GetActiveScene() => new Scene(Active);
-        public static bool SetActiveScene(Scene scene) => false;
         public static void LoadScene(string sceneName) => LoadScene(sceneName, LoadSceneMode.Single);
         public static void LoadScene(string sceneName, LoadSceneMode mode) => pending.Add((sceneName, mode, null));
-        public static void LoadScene(int sceneBuildIndex) => LoadScene(NameOf(sceneBuildIndex));
         public static AsyncOperation LoadSceneAsync(string sceneName) => LoadSceneAsync(sceneName, LoadSceneMode.Single);
         public static AsyncOperation LoadSceneAsync(string sceneName, LoadSceneMode mode)
         {
@@ -83,10 +67,8 @@ namespace UnityEngine.SceneManagement
             pending.Add((sceneName, mode, op));
             return op;
         }
-        public static AsyncOperation LoadSceneAsync(int sceneBuildIndex) => LoadSceneAsync(NameOf(sceneBuildIndex));
-        static string NameOf(int i) { var l = new List<string>(Host.scenes.Keys); return i >= 0 && i < l.Count ? l[i] : "#" + i; }
 
-        internal static void Reset() { active = null; pending.Clear(); sceneLoaded = null; sceneUnloaded = null; }
+        internal static void Reset() { active = null; pending.Clear(); sceneLoaded = null; }
 
         internal static void ProcessLoads()
         {
@@ -112,7 +94,7 @@ namespace UnityEngine.SceneManagement
                 foreach (var g in Runtime.all.ToArray())
                     if (!g.destroyed && g.tr.parentT is null && g.sceneData != null && g.sceneData != ddol) Runtime.DestroyNow(g);
                 Runtime.Compact();
-                if (old != null) { old.loaded = false; try { sceneUnloaded?.Invoke(new Scene(old)); } catch (Exception e) { Debug.LogException(Runtime.Unwrap(e)); } }
+                if (old != null) old.loaded = false;
             }
             var sd = new SceneData(name, new List<string>(Host.scenes.Keys).IndexOf(name));
             active = sd;
@@ -122,7 +104,6 @@ namespace UnityEngine.SceneManagement
             finally { Runtime.building = false; }
             if (mode == LoadSceneMode.Additive && old != null) active = old;
             sd.loaded = true;
-            Host.levelLoadTime = Time.now;
             foreach (var g in Runtime.all.ToArray())
                 if (!g.destroyed && g.tr.parentT is null && g.sceneData == sd) Runtime.AwakeTree(g);
             if (sceneLoaded != null)

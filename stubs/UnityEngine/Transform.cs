@@ -39,11 +39,10 @@ namespace UnityEngine
         {
             get { var s = ls; for (var p = parentT; p is not null; p = p.parentT) s = Vector3.Scale(p.ls, s); return s; }
         }
-        public void SetPositionAndRotation(Vector3 position, Quaternion rotation) { this.position = position; this.rotation = rotation; }
 
-        public Vector3 right { get => rotation * Vector3.right; set => rotation = Quaternion.FromToRotation(Vector3.right, value); }
-        public Vector3 up { get => rotation * Vector3.up; set => rotation = Quaternion.FromToRotation(Vector3.up, value); }
-        public Vector3 forward { get => rotation * Vector3.forward; set => rotation = Quaternion.LookRotation(value); }
+        public Vector3 right => rotation * Vector3.right;
+        public Vector3 up => rotation * Vector3.up;
+        public Vector3 forward => rotation * Vector3.forward;
 
         public Matrix4x4 localToWorldMatrix
         {
@@ -56,7 +55,6 @@ namespace UnityEngine
             for (var t = this; t is not null; t = t.parentT) p = t.lp + t.lr * Vector3.Scale(t.ls, p);
             return p;
         }
-        public Vector3 TransformPoint(float x, float y, float z) => TransformPoint(new Vector3(x, y, z));
         public Vector3 InverseTransformPoint(Vector3 p)
         {
             if (parentT is not null) p = parentT.InverseTransformPoint(p);
@@ -65,10 +63,6 @@ namespace UnityEngine
         }
         static float Div(float a, float b) => b == 0 ? 0 : a / b;
         public Vector3 TransformDirection(Vector3 d) => rotation * d;
-        public Vector3 TransformDirection(float x, float y, float z) => rotation * new Vector3(x, y, z);
-        public Vector3 InverseTransformDirection(Vector3 d) => Quaternion.Inverse(rotation) * d;
-        public Vector3 TransformVector(Vector3 v) => localToWorldMatrix.MultiplyVector(v);
-        public Vector3 InverseTransformVector(Vector3 v) => worldToLocalMatrix.MultiplyVector(v);
 
         public void Rotate(Vector3 eulers, Space relativeTo = Space.Self) => RotateBy(Quaternion.Euler(eulers), relativeTo);
         public void Rotate(float x, float y, float z, Space relativeTo = Space.Self) => RotateBy(Quaternion.Euler(x, y, z), relativeTo);
@@ -95,24 +89,12 @@ namespace UnityEngine
         public void Translate(Vector3 translation, Space relativeTo = Space.Self) =>
             position += relativeTo == Space.Self ? TransformDirection(translation) : translation;
         public void Translate(float x, float y, float z, Space relativeTo = Space.Self) => Translate(new Vector3(x, y, z), relativeTo);
-        public void Translate(Vector3 translation, Transform relativeTo) =>
-            position += relativeTo is null ? translation : relativeTo.TransformDirection(translation);
 
         public Transform parent { get => parentT; set => SetParent(value, true); }
         public Transform root { get { var t = this; while (t.parentT is not null) t = t.parentT; return t; } }
         public int childCount => kids.Count;
         public Transform GetChild(int index) => kids[index];
-        public int GetSiblingIndex() => parentT is null ? 0 : parentT.kids.IndexOf(this);
-        public void SetSiblingIndex(int index)
-        {
-            if (parentT is null) return;
-            parentT.kids.Remove(this);
-            parentT.kids.Insert(Math.Clamp(index, 0, parentT.kids.Count), this);
-        }
-        public void SetAsFirstSibling() => SetSiblingIndex(0);
-        public void SetAsLastSibling() => SetSiblingIndex(int.MaxValue);
-        public bool IsChildOf(Transform p) { for (var t = this; t is not null; t = t.parentT) if (t == (object)p) return true; return false; }
-        public void DetachChildren() { foreach (var k in kids.ToArray()) k.SetParent(null, true); }
+        internal bool IsChildOf(Transform p) { for (var t = this; t is not null; t = t.parentT) if (t == (object)p) return true; return false; }
         public IEnumerator GetEnumerator() => kids.ToArray().GetEnumerator();
 
         /// <summary>A child by name, or by a path "a/b" below this transform (inactive ones too).</summary>
