@@ -184,7 +184,8 @@ namespace UnityEngine
 
     public class MonoBehaviour : Behaviour
     {
-        [NonSerialized] internal bool awoken, started, isOn, startQueued;
+        [NonSerialized] internal bool awoken, started, isOn;
+        [NonSerialized] internal Life life;
 
 
         public Coroutine StartCoroutine(IEnumerator routine) => Runtime.StartCoroutine(this, routine, null);
