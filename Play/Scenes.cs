@@ -89,7 +89,8 @@ public static partial class Game
         view.SetActive(false);
         mini.Setup<Change_MM_Panel>(m => { m.plane = mini; m.MMV = view; });
         mini.C<RectTransform>().sizeDelta = new Vector2(80, 210);
-        Obj("MiniMapHeight", mini, typeof(Slider), typeof(ChangeMiniMapHeight)).C<Slider>().value = 20;
+        var height = Obj("MiniMapHeight", mini, typeof(Slider), typeof(ChangeMiniMapHeight)).C<Slider>();
+        height.minValue = 5; height.maxValue = 100; height.value = 20;
 
         // The world: cameras, the Map-tagged surface root, the player, the preview objects.
         var miniCam = Obj("MiniMapCamera", null, typeof(Camera)).At(0, 50, 0);

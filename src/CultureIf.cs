@@ -91,7 +91,7 @@ public class CultureIf : MonoBehaviour
                 item.stage = 1;
                 // Each call adds a new saved record without checking for an existing one with the
                 // same name.
-                GameObject.Find("GlobalEco").GetComponent<MapList>().all.data.culture_data.Add(new MapList.OtherCultureAttitude { CultureName = item.name, CultureLike = item.att.like, CultureStage = item.stage, CulturePlace = item.place });
+                GameObject.Find("GlobalEco").GetComponent<MapList>().all.data.culture_data.Add(new MapList.OtherCultureAttitude { CultureName = item.name, CultureLike = item.att.like, CultureStage = item.stage, CulturePower = item.att.power, CulturePlace = item.place });
                 // Restoring the bare English name lets the next Seen call find this culture again.
                 Vide.GetComponent<VIDE_Assign>().assignedDialogue = item.engname;
             }
@@ -127,7 +127,7 @@ public class CultureIf : MonoBehaviour
                     if(it.CultureName==item.name)
                     {
                         it.CultureLike = item.att.like;
-                        it.CulturePower = item.att.like;
+                        it.CulturePower = item.att.power;
                         it.CultureStage = item.stage;
                     }
                 }
@@ -164,7 +164,7 @@ public class CultureIf : MonoBehaviour
                     if (it.CultureName == item.name)
                     {
                         it.CultureLike = item.att.like;
-                        it.CulturePower = item.att.like;
+                        it.CulturePower = item.att.power;
                         it.CultureStage = item.stage;
                     }
                 }

@@ -274,7 +274,7 @@ public class GlobalEco : MonoBehaviour
             i.energynum += (i.energyever * i.workeffict + i.energytranever );
             if (i.energynum >= i.energymax) { i.energynum = i.energymax; }
             else if (i.energynum <= -i.energymax ) { i.energynum = 0; MessageBoxV2.AddMessage("你有一处星球或星系破产了。", 3); }
-            if (i.foodnum + i.foodever*i.workeffict + i.foodtranever > i.foodmax) { i.foodnum = i.foodmax; }
+            if (i.foodnum + i.foodever*i.workeffict + i.foodtranever >= i.foodmax) { i.foodnum = i.foodmax; }
             else if (i.foodnum + i.foodever * i.workeffict + i.foodtranever <= -i.foodmax) { i.foodnum = 0; MessageBoxV2.AddMessage("你有一处星球或星系破产了。", 3); }
             else { i.foodnum = i.foodnum + i.foodever * i.workeffict+i.foodtranever; }
             if (i.popnum >= i.popmax) {

@@ -217,7 +217,7 @@ public class IndefinBuildingList : MonoBehaviour
            List[] go1 = GameObject.Find("BackControl").GetComponent<BuildingInform>().building_data;
            for(int i=0;i<=go1.Length-1;i++)
            {
-              go[i]=go1[i];
+              go[i]=Newtonsoft.Json.JsonConvert.DeserializeObject<List>(Newtonsoft.Json.JsonConvert.SerializeObject(go1[i]));//复制备份，CallAwake 只放大副本
            }
         }
 

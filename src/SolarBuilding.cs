@@ -63,6 +63,7 @@ public class SolarBuilding : MonoBehaviour
                             }
                         }
                         foreach(Satellite_List s2 in p1.satellite_data){
+                            if(s2.satellite_name!=Mid.name) continue;
                             foreach(Space_Building sb in s2.building_data){
                                 // Huge buildings are left out here; SolarGenerator.CreateSolar
                                 // attaches those directly to their body when the system is built.
