@@ -377,6 +377,12 @@ public class JobTests : GameTest
         Assert.Equal(100 * 100, mesh.vertices.Length);
         Assert.Equal(99 * 99 * 6, mesh.triangles.Length);
         Assert.Equal(MapGenerator.noise[3, 5], mesh.vertices[5 * 100 + 3].y);
+
+        gen.drawMode = MapGenerator.DrawMode.Cube;                // a block per level passed: 0.2, 0.5, 0.8
+        Do("call MapGenerator MapGenerator.DrawMap", "wait 1");   // the template CubePre goes after 0.5 s
+        int blocks = MapGenerator.noise.Cast<float>().Sum(h => 1 + (h > 0.2 ? 1 : 0) + (h > 0.5 ? 1 : 0) + (h > 0.8 ? 1 : 0));
+        Assert.Null(GameObject.Find("CubePre"));
+        Assert.Equal(blocks, gen.transform.childCount);
     }
 
     [Fact]
