@@ -8,5 +8,4 @@ public class VariableJoystick : MonoBehaviour
 {
     public float Horizontal { get { return Host.Stick.x; } }
     public float Vertical { get { return Host.Stick.y; } }
-    public Vector2 Direction { get { return new Vector2(Horizontal, Vertical); } }
 }

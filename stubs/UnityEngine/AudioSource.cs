@@ -1,6 +1,6 @@
 /*
- * Stand-in for the Unity engine: AudioSource. There is no sound: a source keeps its clip, volume
- * (0..1), mute and loop settings and whether it is playing.
+ * Stand-in for the Unity engine: AudioSource. There is no sound: a source keeps its volume (0..1)
+ * and whether it is playing.
  */
 namespace UnityEngine
 {
@@ -8,15 +8,9 @@ namespace UnityEngine
     {
         float _volume = 1f;
 
-        public AudioClip clip;
-        public bool mute;
-        public bool loop;
-        public bool playOnAwake = true;
         public float volume { get { return _volume; } set { _volume = value < 0f ? 0f : (value > 1f ? 1f : value); } }
         public bool isPlaying { get; private set; }
 
         public void Play() { isPlaying = true; }
-        public void Stop() { isPlaying = false; }
-        public void Pause() { isPlaying = false; }
     }
 }

@@ -10,6 +10,5 @@ namespace UnityEngine
         public float alpha { get { return _alpha; } set { _alpha = value < 0f ? 0f : (value > 1f ? 1f : value); } }
         public bool interactable = true;
         public bool blocksRaycasts = true;
-        public bool ignoreParentGroups;
     }
 }

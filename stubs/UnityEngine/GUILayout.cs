@@ -25,9 +25,4 @@ namespace UnityEngine
 
         public static void EndScrollView() { }
     }
-
-    public static class GUI
-    {
-        public static void Label(Rect position, string text) { GUILayout.Record(text); }
-    }
 }

@@ -22,7 +22,6 @@ namespace UnityEngine
         public static float FrameTime = 1f / 30f;
 
         /// <summary>Set by Application.Quit; Run stops reading input.</summary>
-        internal static bool QuitRequested;
 
         /// <summary>Application.persistentDataPath, a real folder (created on use): UNITY_PERSISTENT_DATA_PATH,
         /// else a folder under the user's local application data. Setting it drops the PlayerPrefs cache.</summary>
@@ -93,12 +92,10 @@ namespace UnityEngine
                 Time.deltaTime = dt;
                 Runtime.RunAll(update);
                 Runtime.RunInvokes();
-                Runtime.RunCoroutines();
                 Runtime.RunAll(lateUpdate);
                 BeginGUI();
                 Runtime.RunAll(onGUI);
                 EndGUI();
-                Input.EndFrame();
                 Runtime.ProcessDestroys();
                 SceneManager.ProcessLoads();
             }
@@ -129,8 +126,7 @@ namespace UnityEngine
                     case "call": CallCommand(rest); break;
                     case "stick": Stick = new Vector2(F(p[0]), F(p[1])); break;
                     case "mouse":
-                        if (rest == "down") { Input.held = true; Input.down = true; }
-                        else if (rest == "up") { Input.held = false; Input.up = true; }
+                        if (rest == "down" || rest == "up") Input.held = rest == "down";
                         else Input.mousePosition = new Vector3(F(p[0]), F(p[1]), 0);
                         break;
                     default:
@@ -186,8 +182,7 @@ namespace UnityEngine
                 object[] args = arg == null ? null : new[] { Convert(arg, m.GetParameters()[0].ParameterType) };
                 try
                 {
-                    var r = m.Invoke(comp, args);
-                    if (r is System.Collections.IEnumerator e && comp is MonoBehaviour mb) mb.StartCoroutine(e);
+                    m.Invoke(comp, args);
                 }
                 catch (Exception e) { Debug.LogException(Runtime.Unwrap(e)); }
                 return;
@@ -216,7 +211,7 @@ namespace UnityEngine
             SceneManager.LoadScene(firstScene);
             Frame();
             string line;
-            while (!QuitRequested && (line = input.ReadLine()) != null) Execute(line);
+            while ((line = input.ReadLine()) != null) Execute(line);
             Out.Flush();
         }
 
@@ -235,7 +230,6 @@ namespace UnityEngine
             Application.Reset();
             Random.Reset();
             Stick = default;
-            QuitRequested = false;
         }
     }
 }

@@ -1,6 +1,6 @@
 /*
  * Stand-in for the Unity engine: Material. It keeps its shader, colour, main texture, render queue,
- * shader keywords, override tags and the float/int/colour/texture properties set on it
+ * shader keywords, override tags and the int/colour/texture properties set on it
  * (ints are kept as floats, as Unity does). There is no rendering.
  */
 using System.Collections.Generic;
@@ -44,33 +44,19 @@ namespace UnityEngine
             CopyPropertiesFromMaterial(source);
         }
 
-        internal override Object CloneAsset() { return new Material(this); }
-
         public Color color { get { return GetColor("_Color"); } set { SetColor("_Color", value); } }
         public Texture mainTexture { get { return GetTexture("_MainTex"); } set { SetTexture("_MainTex", value); } }
 
-        public void SetFloat(string name, float value) { floats[name] = value; }
-        public float GetFloat(string name) { float v; return floats.TryGetValue(name, out v) ? v : 0f; }
         public void SetInt(string name, int value) { floats[name] = value; }
-        public int GetInt(string name) { return (int)GetFloat(name); }
         public void SetColor(string name, Color value) { colors[name] = value; }
         public Color GetColor(string name) { Color c; return colors.TryGetValue(name, out c) ? c : new Color(0, 0, 0, 0); }
         public void SetTexture(string name, Texture value) { textures[name] = value; }
         public Texture GetTexture(string name) { Texture t; return textures.TryGetValue(name, out t) ? t : null; }
-        public bool HasProperty(string name) { return floats.ContainsKey(name) || colors.ContainsKey(name) || textures.ContainsKey(name); }
 
         public void EnableKeyword(string keyword) { keywords.Add(keyword); }
         public void DisableKeyword(string keyword) { keywords.Remove(keyword); }
-        public bool IsKeywordEnabled(string keyword) { return keywords.Contains(keyword); }
-        public string[] shaderKeywords
-        {
-            get { return new List<string>(keywords).ToArray(); }
-            set { keywords = new HashSet<string>(value ?? new string[0]); }
-        }
 
         public void SetOverrideTag(string tag, string val) { tags[tag] = val; }
-        public string GetTag(string tag, bool searchFallbacks) { return GetTag(tag, searchFallbacks, ""); }
-        public string GetTag(string tag, bool searchFallbacks, string defaultValue) { string v; return tags.TryGetValue(tag, out v) ? v : defaultValue; }
 
         /// <summary>Copies the property values, keywords, override tags and render queue of mat
         /// (not its shader or name); a null mat changes nothing.</summary>

@@ -22,28 +22,19 @@ namespace UnityEngine
         Vector3[] _normals = new Vector3[0];
         Vector2[] _uv = new Vector2[0];
         List<int[]> _subMeshes = new List<int[]> { new int[0] };
-        Bounds? _bounds;
 
         /// <summary>The MeshFilter that owns this mesh as its own instance (MeshFilter.mesh).</summary>
         internal object owner;
 
         public Mesh() { name = ""; }
 
-        public Rendering.IndexFormat indexFormat { get; set; } = Rendering.IndexFormat.UInt16;
-
         public Vector3[] vertices
         {
             get { return _vertices; }
-            set { _vertices = value == null ? new Vector3[0] : (Vector3[])value.Clone(); _bounds = null; }
+            set { _vertices = value == null ? new Vector3[0] : (Vector3[])value.Clone(); }
         }
 
         public int vertexCount { get { return _vertices.Length; } }
-
-        public Vector3[] normals
-        {
-            get { return _normals; }
-            set { _normals = value == null ? new Vector3[0] : (Vector3[])value.Clone(); }
-        }
 
         public Vector2[] uv
         {
@@ -69,64 +60,12 @@ namespace UnityEngine
             }
         }
 
-        public int subMeshCount
-        {
-            get { return _subMeshes.Count; }
-            set
-            {
-                if (value < 0) throw new ArgumentOutOfRangeException(nameof(value));
-                while (_subMeshes.Count < value) _subMeshes.Add(new int[0]);
-                if (_subMeshes.Count > value) _subMeshes.RemoveRange(value, _subMeshes.Count - value);
-            }
-        }
-
-        public int[] GetTriangles(int submesh)
-        {
-            if (submesh < 0 || submesh >= _subMeshes.Count) throw new IndexOutOfRangeException("submesh " + submesh);
-            return (int[])_subMeshes[submesh].Clone();
-        }
-
-        public void SetTriangles(int[] triangles, int submesh)
-        {
-            if (submesh < 0 || submesh >= _subMeshes.Count) throw new IndexOutOfRangeException("submesh " + submesh);
-            int[] t = triangles == null ? new int[0] : (int[])triangles.Clone();
-            CheckIndices(t);
-            _subMeshes[submesh] = t;
-        }
-
         void CheckIndices(int[] t)
         {
             if (t.Length % 3 != 0) throw new ArgumentException("Mesh triangles: the index count must be a multiple of 3");
             foreach (int i in t)
                 if (i < 0 || i >= _vertices.Length)
                     throw new ArgumentException("Mesh triangles: index " + i + " is out of the " + _vertices.Length + " vertices");
-        }
-
-        public Bounds bounds
-        {
-            get { if (_bounds == null) RecalculateBounds(); return _bounds.Value; }
-            set { _bounds = value; }
-        }
-
-        public void RecalculateBounds()
-        {
-            if (_vertices.Length == 0) { _bounds = new Bounds(Vector3.zero, Vector3.zero); return; }
-            Vector3 min = _vertices[0], max = _vertices[0];
-            foreach (Vector3 v in _vertices)
-            {
-                min = new Vector3(Math.Min(min.x, v.x), Math.Min(min.y, v.y), Math.Min(min.z, v.z));
-                max = new Vector3(Math.Max(max.x, v.x), Math.Max(max.y, v.y), Math.Max(max.z, v.z));
-            }
-            _bounds = new Bounds((min + max) * 0.5f, max - min);
-        }
-
-        public void Clear()
-        {
-            _vertices = new Vector3[0];
-            _normals = new Vector3[0];
-            _uv = new Vector2[0];
-            _subMeshes = new List<int[]> { new int[0] };
-            _bounds = null;
         }
 
         /// <summary>Each vertex's normal is the normalised sum of the (area-weighted) normals of the
@@ -147,7 +86,6 @@ namespace UnityEngine
             _normals = n;
         }
 
-        public void CombineMeshes(CombineInstance[] combine) { CombineMeshes(combine, true, true); }
         public void CombineMeshes(CombineInstance[] combine, bool mergeSubMeshes) { CombineMeshes(combine, mergeSubMeshes, true); }
 
         /// <summary>Replaces this mesh by the given meshes (entries without a mesh are skipped),
@@ -198,10 +136,7 @@ namespace UnityEngine
             _normals = norms.ToArray();
             _uv = uvs.ToArray();
             _subMeshes = subs;
-            _bounds = null;
         }
-
-        internal override Object CloneAsset() { return Copy(); }
 
         /// <summary>A copy with its own arrays (what MeshFilter.mesh hands out for a shared mesh).</summary>
         internal Mesh Copy()
@@ -213,8 +148,6 @@ namespace UnityEngine
             m._uv = (Vector2[])_uv.Clone();
             m._subMeshes = new List<int[]>();
             foreach (int[] s in _subMeshes) m._subMeshes.Add((int[])s.Clone());
-            m._bounds = _bounds;
-            m.indexFormat = indexFormat;
             return m;
         }
     }

@@ -1,6 +1,6 @@
 /*
- * Stand-in for the Unity engine (not Unity's source): Time, Input, KeyCode, Resources, Application,
- * PlayerPrefs (kept in a file in persistentDataPath), Debug, Screen and Cursor, written from Unity's documentation.
+ * Stand-in for the Unity engine (not Unity's source): Time, Input, Resources, Application,
+ * PlayerPrefs (floats kept in a file in persistentDataPath) and Debug, written from Unity's documentation.
  */
 using System;
 using System.Collections.Generic;
@@ -23,26 +23,10 @@ namespace UnityEngine
 
     public static class Input
     {
-        internal static bool held, down, up;
+        internal static bool held;
         public static Vector3 mousePosition { get; internal set; }
         public static bool GetMouseButton(int button) => button == 0 && held;
-        public static bool GetMouseButtonDown(int button) => button == 0 && down;
-        public static bool GetMouseButtonUp(int button) => button == 0 && up;
-        public static bool GetKey(KeyCode key) => false;
-        public static bool GetKey(string name) => false;
-        public static bool GetKeyDown(KeyCode key) => false;
-        public static bool GetKeyDown(string name) => false;
-        public static bool GetKeyUp(KeyCode key) => false;
-        public static bool GetKeyUp(string name) => false;
-        public static float GetAxis(string name) => 0;
-        internal static void EndFrame() { down = up = false; }
-        internal static void Reset() { held = down = up = false; mousePosition = Vector3.zero; }
-    }
-
-    public enum KeyCode
-    {
-        None = 0, Backspace = 8, Tab = 9, Return = 13, Escape = 27, Space = 32,
-        A = 97, D = 100, S = 115, W = 119, UpArrow = 273, DownArrow, RightArrow, LeftArrow, LeftShift = 304, Mouse0 = 323, Mouse1, Mouse2,
+        internal static void Reset() { held = false; mousePosition = Vector3.zero; }
     }
 
     public static class Resources
@@ -59,8 +43,7 @@ namespace UnityEngine
         }
     }
 
-    public enum LogType { Error = 0, Assert = 1, Warning = 2, Log = 3, Exception = 4 }
-    public enum RuntimePlatform { OSXEditor = 0, OSXPlayer = 1, WindowsPlayer = 2, WindowsEditor = 7, IPhonePlayer = 8, Android = 11, LinuxPlayer = 13, LinuxEditor = 16, WebGLPlayer = 17 }
+    public enum LogType { Error = 0, Log = 3, Exception = 4 }
 
     public static class Application
     {
@@ -68,10 +51,6 @@ namespace UnityEngine
         static LogCallback registered;
         static bool dispatching;
         public static string persistentDataPath => Host.DataPath;
-        public static RuntimePlatform platform =>
-            OperatingSystem.IsWindows() ? RuntimePlatform.WindowsPlayer : OperatingSystem.IsMacOS() ? RuntimePlatform.OSXPlayer : RuntimePlatform.LinuxPlayer;
-        public static bool isPlaying => true;
-        public static void Quit() => Host.QuitRequested = true;
         /// <summary>Obsolete in Unity but used: one callback that gets every log line (null removes it).</summary>
         public static void RegisterLogCallback(LogCallback handler) => registered = handler;
         internal static void Dispatch(string condition, string stackTrace, LogType type)
@@ -98,11 +77,7 @@ namespace UnityEngine
             Application.Dispatch(s, stack, type);
         }
         public static void Log(object message) => Write(message, LogType.Log);
-        public static void Log(object message, Object context) => Write(message, LogType.Log);
-        public static void LogWarning(object message) => Write(message, LogType.Warning);
-        public static void LogWarning(object message, Object context) => Write(message, LogType.Warning);
         public static void LogError(object message) => Write(message, LogType.Error);
-        public static void LogError(object message, Object context) => Write(message, LogType.Error);
         /// <summary>Prints "Type: message" and the script line it came from, as Unity's console does.</summary>
         public static void LogException(Exception exception)
         {
@@ -115,69 +90,29 @@ namespace UnityEngine
 
     public static class PlayerPrefs
     {
-        static Dictionary<string, object> data;
+        static Dictionary<string, float> data;
         static string FilePath => Path.Combine(Host.DataPath, "PlayerPrefs.txt");
-        static Dictionary<string, object> D { get { if (data == null) Load(); return data; } }
-        static string Esc(string s) => s.Replace("\\", "\\\\").Replace("\t", "\\t").Replace("\n", "\\n").Replace("\r", "\\r");
-        static string Unesc(string s)
-        {
-            var b = new StringBuilder();
-            for (int i = 0; i < s.Length; i++)
-            {
-                if (s[i] != '\\' || i + 1 == s.Length) { b.Append(s[i]); continue; }
-                char c = s[++i];
-                b.Append(c == 't' ? '\t' : c == 'n' ? '\n' : c == 'r' ? '\r' : c);
-            }
-            return b.ToString();
-        }
+        static Dictionary<string, float> D { get { if (data == null) Load(); return data; } }
         static void Load()
         {
-            data = new Dictionary<string, object>();
+            data = new Dictionary<string, float>();
             if (!File.Exists(FilePath)) return;
             foreach (var line in File.ReadAllLines(FilePath, Encoding.UTF8))
             {
                 var p = line.Split('\t');
-                if (p.Length != 3) continue;
-                string k = Unesc(p[1]), v = Unesc(p[2]);
-                var ci = CultureInfo.InvariantCulture;
-                if (p[0] == "f" && float.TryParse(v, NumberStyles.Float, ci, out var f)) data[k] = f;
-                else if (p[0] == "i" && int.TryParse(v, NumberStyles.Integer, ci, out var n)) data[k] = n;
-                else if (p[0] == "s") data[k] = v;
+                if (p.Length == 3 && p[0] == "f" && float.TryParse(p[2], NumberStyles.Float, CultureInfo.InvariantCulture, out var f)) data[p[1]] = f;
             }
         }
         public static void Save()
         {
             var b = new StringBuilder();
-            foreach (var kv in D)
-            {
-                string t = kv.Value is float ? "f" : kv.Value is int ? "i" : "s";
-                string v = kv.Value is float f ? f.ToString("R", CultureInfo.InvariantCulture) : kv.Value.ToString();
-                b.Append(t).Append('\t').Append(Esc(kv.Key)).Append('\t').Append(Esc(v)).Append('\n');
-            }
+            foreach (var kv in D) b.Append("f\t").Append(kv.Key).Append('\t').Append(kv.Value.ToString("R", CultureInfo.InvariantCulture)).Append('\n');
             Directory.CreateDirectory(Host.DataPath);
             File.WriteAllText(FilePath, b.ToString(), new UTF8Encoding(false));
         }
         public static void SetFloat(string key, float value) { D[key] = value; Save(); }
-        public static void SetInt(string key, int value) { D[key] = value; Save(); }
-        public static void SetString(string key, string value) { D[key] = value ?? ""; Save(); }
-        public static float GetFloat(string key, float defaultValue = 0) => D.TryGetValue(key, out var v) && v is float f ? f : defaultValue;
-        public static int GetInt(string key, int defaultValue = 0) => D.TryGetValue(key, out var v) && v is int i ? i : defaultValue;
-        public static string GetString(string key, string defaultValue = "") => D.TryGetValue(key, out var v) && v is string s ? s : defaultValue;
+        public static float GetFloat(string key, float defaultValue = 0) => D.TryGetValue(key, out var v) ? v : defaultValue;
         public static bool HasKey(string key) => D.ContainsKey(key);
-        public static void DeleteKey(string key) { if (D.Remove(key)) Save(); }
         internal static void Reset() => data = null;
-    }
-
-    public enum CursorLockMode { None, Locked, Confined }
-    public static class Cursor
-    {
-        public static bool visible { get; set; } = true;
-        public static CursorLockMode lockState { get; set; }
-    }
-
-    public static class Screen
-    {
-        public static int width { get; internal set; } = 1920;
-        public static int height { get; internal set; } = 1080;
     }
 }

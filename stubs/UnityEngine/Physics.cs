@@ -1,7 +1,7 @@
 /*
  * Stand-in for the Unity engine (not Unity's source): Physics raycasts against box, sphere and mesh
  * colliders, indexed by unit grid cells so that thousands of colliders stay fast; Ray, RaycastHit,
- * LayerMask, Rigidbody (state only, no simulation). Written from Unity's documentation.
+ * Rigidbody (state only, no simulation). Written from Unity's documentation.
  */
 using System;
 using System.Collections.Generic;
@@ -25,23 +25,6 @@ namespace UnityEngine
         public Vector3 point { get; set; }
         public Vector3 normal { get; set; }
         public float distance { get; set; }
-        public Transform transform => collider ? collider.transform : null;
-    }
-
-    public struct LayerMask
-    {
-        static readonly string[] names = { "Default", "TransparentFX", "Ignore Raycast", "", "Water", "UI" };
-        public int value { get; set; }
-        public static implicit operator int(LayerMask m) => m.value;
-        public static implicit operator LayerMask(int v) => new LayerMask { value = v };
-        public static string LayerToName(int layer) => layer >= 0 && layer < names.Length ? names[layer] : "";
-        public static int NameToLayer(string name) => Array.IndexOf(names, name) is int i && i >= 0 && name != "" ? i : -1;
-        public static int GetMask(params string[] layerNames)
-        {
-            int m = 0;
-            foreach (var n in layerNames) { int l = NameToLayer(n); if (l >= 0) m |= 1 << l; }
-            return m;
-        }
     }
 
     public abstract class Collider : Component
@@ -54,8 +37,6 @@ namespace UnityEngine
         /// <summary>World box kept while indexed; exact for a box collider whose world rotation is identity.</summary>
         [NonSerialized] internal Vector3 wmin, wmax;
         [NonSerialized] internal bool aligned;
-        public Rigidbody attachedRigidbody => go ? GetComponentInParent<Rigidbody>() : null;
-        public Bounds bounds => WorldBounds();
         internal abstract Bounds WorldBounds();
         /// <summary>World-space hit along a normalized ray within max; none when the origin is strictly inside.</summary>
         internal abstract bool Hit(Ray ray, float max, out float dist, out Vector3 normal);
@@ -168,7 +149,6 @@ namespace UnityEngine
     public class MeshCollider : Collider
     {
         public Mesh sharedMesh;
-        public bool convex;
         Vector3[] WorldVerts()
         {
             var v = sharedMesh ? sharedMesh.vertices : null;
@@ -214,9 +194,7 @@ namespace UnityEngine
 
     public class Rigidbody : Component
     {
-        public Vector3 velocity;
-        public bool useGravity = true, isKinematic;
-        public float mass = 1;
+        public bool useGravity = true;
     }
 
     public static class Physics
@@ -376,15 +354,6 @@ namespace UnityEngine
             hitInfo = new RaycastHit { collider = best, distance = qDist, point = ray.GetPoint(qDist), normal = qNormal };
             return true;
         }
-        public static bool Raycast(Ray ray, float maxDistance = Mathf.Infinity, int layerMask = DefaultRaycastLayers,
-            QueryTriggerInteraction queryTriggerInteraction = QueryTriggerInteraction.UseGlobal) =>
-            Raycast(ray, out _, maxDistance, layerMask, queryTriggerInteraction);
-        public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float maxDistance = Mathf.Infinity,
-            int layerMask = DefaultRaycastLayers, QueryTriggerInteraction queryTriggerInteraction = QueryTriggerInteraction.UseGlobal) =>
-            Raycast(new Ray(origin, direction), out hitInfo, maxDistance, layerMask, queryTriggerInteraction);
-        public static bool Raycast(Vector3 origin, Vector3 direction, float maxDistance = Mathf.Infinity, int layerMask = DefaultRaycastLayers,
-            QueryTriggerInteraction queryTriggerInteraction = QueryTriggerInteraction.UseGlobal) =>
-            Raycast(new Ray(origin, direction), out _, maxDistance, layerMask, queryTriggerInteraction);
 
         /// <summary>The active collider holding the point (the one whose centre is nearest), for the host's 'click at'.</summary>
         internal static Collider ColliderAt(Vector3 p)

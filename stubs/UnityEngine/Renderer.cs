@@ -30,12 +30,6 @@ namespace UnityEngine
             set { _materials = value == null ? new Material[0] : (Material[])value.Clone(); }
         }
 
-        public Material material
-        {
-            get { Material[] m = materials; return m.Length > 0 ? m[0] : null; }
-            set { sharedMaterial = value; }
-        }
-
         /// <summary>This renderer's own material instances (a new array each call, the same instances).</summary>
         public Material[] materials
         {

@@ -8,16 +8,7 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-    public class AsyncOperation : YieldInstruction
-    {
-        public bool isDone { get; internal set; }
-        public float progress { get; internal set; }
-        public bool allowSceneActivation { get; set; } = true;
-        internal void Finish()
-        {
-            isDone = true; progress = 1;
-        }
-    }
+    public class AsyncOperation { }
 }
 
 namespace UnityEngine.SceneManagement
@@ -27,9 +18,7 @@ namespace UnityEngine.SceneManagement
     internal sealed class SceneData
     {
         internal readonly string name;
-        internal readonly int buildIndex;
-        internal bool loaded;
-        internal SceneData(string name, int buildIndex) { this.name = name; this.buildIndex = buildIndex; }
+        internal SceneData(string name) { this.name = name; }
     }
 
     public struct Scene
@@ -37,11 +26,6 @@ namespace UnityEngine.SceneManagement
         readonly SceneData d;
         internal Scene(SceneData d) { this.d = d; }
         public string name => d?.name;
-        public int buildIndex => d?.buildIndex ?? -1;
-        public bool isLoaded => d != null && d.loaded;
-        public bool IsValid() => d != null;
-        public static bool operator ==(Scene a, Scene b) => a.d == b.d;
-        public static bool operator !=(Scene a, Scene b) => a.d != b.d;
         public override bool Equals(object o) => o is Scene s && s.d == d;
         public override int GetHashCode() => d == null ? 0 : d.GetHashCode();
     }
@@ -49,23 +33,22 @@ namespace UnityEngine.SceneManagement
     public static class SceneManager
     {
         static SceneData active;
-        internal static readonly SceneData ddol = new SceneData("DontDestroyOnLoad", -1);
-        static readonly List<(string name, LoadSceneMode mode, AsyncOperation op)> pending = new List<(string, LoadSceneMode, AsyncOperation)>();
+        internal static readonly SceneData ddol = new SceneData("DontDestroyOnLoad");
+        static readonly List<(string name, LoadSceneMode mode)> pending = new List<(string, LoadSceneMode)>();
 
         /// <summary>The scene new objects go to (an empty untitled one before any load).</summary>
-        internal static SceneData Active => active ??= new SceneData("", -1) { loaded = true };
+        internal static SceneData Active => active ??= new SceneData("");
 
         public static event Action<Scene, LoadSceneMode> sceneLoaded;
 
         public static Scene GetActiveScene() => new Scene(Active);
         public static void LoadScene(string sceneName) => LoadScene(sceneName, LoadSceneMode.Single);
-        public static void LoadScene(string sceneName, LoadSceneMode mode) => pending.Add((sceneName, mode, null));
+        public static void LoadScene(string sceneName, LoadSceneMode mode) => pending.Add((sceneName, mode));
         public static AsyncOperation LoadSceneAsync(string sceneName) => LoadSceneAsync(sceneName, LoadSceneMode.Single);
         public static AsyncOperation LoadSceneAsync(string sceneName, LoadSceneMode mode)
         {
-            var op = new AsyncOperation();
-            pending.Add((sceneName, mode, op));
-            return op;
+            LoadScene(sceneName, mode);
+            return new AsyncOperation();
         }
 
         internal static void Reset() { active = null; pending.Clear(); sceneLoaded = null; }
@@ -74,10 +57,9 @@ namespace UnityEngine.SceneManagement
         {
             for (int guard = 0; guard < 8 && pending.Count > 0; guard++)
             {
-                var (name, mode, op) = pending[0];
+                var (name, mode) = pending[0];
                 pending.RemoveAt(0);
                 Load(name, mode);
-                op?.Finish();
             }
         }
 
@@ -94,16 +76,14 @@ namespace UnityEngine.SceneManagement
                 foreach (var g in Runtime.all.ToArray())
                     if (!g.destroyed && g.tr.parentT is null && g.sceneData != null && g.sceneData != ddol) Runtime.DestroyNow(g);
                 Runtime.Compact();
-                if (old != null) old.loaded = false;
             }
-            var sd = new SceneData(name, new List<string>(Host.scenes.Keys).IndexOf(name));
+            var sd = new SceneData(name);
             active = sd;
             Runtime.building = true;
             try { build(); }
             catch (Exception e) { Debug.LogException(Runtime.Unwrap(e)); }
             finally { Runtime.building = false; }
             if (mode == LoadSceneMode.Additive && old != null) active = old;
-            sd.loaded = true;
             foreach (var g in Runtime.all.ToArray())
                 if (!g.destroyed && g.tr.parentT is null && g.sceneData == sd) Runtime.AwakeTree(g);
             if (sceneLoaded != null)

@@ -31,14 +31,6 @@ namespace UnityEngine
             pixels = (Color[])colors.Clone();
         }
 
-        public Color[] GetPixels() { return (Color[])pixels.Clone(); }
-
-        public void SetPixel(int x, int y, Color color)
-        {
-            if (x < 0 || y < 0 || x >= _width || y >= _height) return;
-            pixels[y * _width + x] = color;
-        }
-
         /// <summary>The pixel at (x, y); outside the texture the wrap mode decides.</summary>
         public Color GetPixel(int x, int y)
         {

@@ -34,7 +34,6 @@ namespace UnityEngine
             get { var q = lr; for (var p = parentT; p is not null; p = p.parentT) q = p.lr * q; return q; }
             set => localRotation = parentT is null ? value : Quaternion.Inverse(parentT.rotation) * value;
         }
-        public Vector3 eulerAngles { get => rotation.eulerAngles; set => rotation = Quaternion.Euler(value); }
         public Vector3 lossyScale
         {
             get { var s = ls; for (var p = parentT; p is not null; p = p.parentT) s = Vector3.Scale(p.ls, s); return s; }
@@ -64,7 +63,6 @@ namespace UnityEngine
         static float Div(float a, float b) => b == 0 ? 0 : a / b;
         public Vector3 TransformDirection(Vector3 d) => rotation * d;
 
-        public void Rotate(Vector3 eulers, Space relativeTo = Space.Self) => RotateBy(Quaternion.Euler(eulers), relativeTo);
         public void Rotate(float x, float y, float z, Space relativeTo = Space.Self) => RotateBy(Quaternion.Euler(x, y, z), relativeTo);
         public void Rotate(Vector3 axis, float angle, Space relativeTo = Space.Self) => RotateBy(Quaternion.AngleAxis(angle, axis), relativeTo);
         void RotateBy(Quaternion q, Space s)
@@ -79,7 +77,6 @@ namespace UnityEngine
             rotation = q * rotation;
         }
         public void LookAt(Transform target) => LookAt(target.position, Vector3.up);
-        public void LookAt(Transform target, Vector3 worldUp) => LookAt(target.position, worldUp);
         public void LookAt(Vector3 worldPosition) => LookAt(worldPosition, Vector3.up);
         public void LookAt(Vector3 worldPosition, Vector3 worldUp)
         {
@@ -88,10 +85,8 @@ namespace UnityEngine
         }
         public void Translate(Vector3 translation, Space relativeTo = Space.Self) =>
             position += relativeTo == Space.Self ? TransformDirection(translation) : translation;
-        public void Translate(float x, float y, float z, Space relativeTo = Space.Self) => Translate(new Vector3(x, y, z), relativeTo);
 
         public Transform parent { get => parentT; set => SetParent(value, true); }
-        public Transform root { get { var t = this; while (t.parentT is not null) t = t.parentT; return t; } }
         public int childCount => kids.Count;
         public Transform GetChild(int index) => kids[index];
         internal bool IsChildOf(Transform p) { for (var t = this; t is not null; t = t.parentT) if (t == (object)p) return true; return false; }
@@ -112,7 +107,6 @@ namespace UnityEngine
             return t;
         }
 
-        public void SetParent(Transform p) => SetParent(p, true);
         public void SetParent(Transform p, bool worldPositionStays)
         {
             if (p is not null && (p.destroyed || p.IsChildOf(this))) { if (!p.destroyed) Debug.LogError("Cannot parent " + name + " under its own child"); return; }

@@ -14,11 +14,8 @@ namespace UnityEngine.UI
         public class OptionData
         {
             public string text;
-            public Sprite image;
             public OptionData() { }
             public OptionData(string text) { this.text = text; }
-            public OptionData(Sprite image) { this.image = image; }
-            public OptionData(string text, Sprite image) { this.text = text; this.image = image; }
         }
 
         public class DropdownEvent : UnityEvent<int> { }
@@ -65,13 +62,6 @@ namespace UnityEngine.UI
                 RefreshShownValue();
                 if (changed) onValueChanged.Invoke(v);
             }
-        }
-
-        public void SetValueWithoutNotify(int input)
-        {
-            _value = input >= _options.Count ? _options.Count - 1 : input;
-            if (_value < 0) _value = 0;
-            RefreshShownValue();
         }
 
         public void RefreshShownValue() { captionText.text = ShownText(); }

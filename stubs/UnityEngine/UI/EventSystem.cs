@@ -19,7 +19,6 @@ namespace UnityEngine.EventSystems
 
         public Vector2 position;
         public Vector2 pressPosition;
-        public Vector2 delta;
     }
 
     public struct RaycastResult

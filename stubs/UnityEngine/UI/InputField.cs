@@ -21,7 +21,5 @@ namespace UnityEngine.UI
             get { return _text; }
             set { string v = value ?? ""; if (v == _text) return; _text = v; onValueChanged.Invoke(v); }
         }
-
-        public void SetTextWithoutNotify(string input) { _text = input ?? ""; }
     }
 }

@@ -24,8 +24,6 @@ namespace UnityEngine.UI
             set { float v = Fit(value); if (v == _value) return; _value = v; onValueChanged.Invoke(v); }
         }
 
-        public void SetValueWithoutNotify(float input) { _value = Fit(input); }
-
         float Fit(float v)
         {
             float lo = Math.Min(minValue, maxValue), hi = Math.Max(minValue, maxValue);

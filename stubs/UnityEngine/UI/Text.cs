@@ -8,6 +8,5 @@ namespace UnityEngine.UI
     {
         string _text = "";
         public string text { get { return _text; } set { _text = value ?? ""; } }
-        public int fontSize = 14;
     }
 }

@@ -1,6 +1,6 @@
 /*
  * Stand-in for the Unity engine: UnityEngine.UI.Toggle. Setting isOn to a new value calls the
- * onValueChanged listeners; SetIsOnWithoutNotify does not.
+ * onValueChanged listeners.
  */
 using UnityEngine.Events;
 
@@ -18,7 +18,5 @@ namespace UnityEngine.UI
             get { return _isOn; }
             set { if (_isOn == value) return; _isOn = value; onValueChanged.Invoke(value); }
         }
-
-        public void SetIsOnWithoutNotify(bool value) { _isOn = value; }
     }
 }
