@@ -21,46 +21,33 @@ public class ChangeRender
     {
         switch (renderingMode)
         {
-            case RenderingMode.Opaque:
-                material.SetOverrideTag("RenderType", "");
-                material.SetInt("_SrcBlend", (int)BlendMode.One);
-                material.SetInt("_DstBlend", (int)BlendMode.Zero);
-                material.SetInt("_ZWrite", 1);
-                material.DisableKeyword("_ALPHATEST_ON");
-                material.DisableKeyword("_ALPHABLEND_ON");
-                material.DisableKeyword("_ALPHAPREMULTIPLY_ON");
-                material.renderQueue = -1;//使用着色器自带的队列
+            case RenderingMode.Opaque://-1：使用着色器自带的队列
+                Set(material, "", BlendMode.One, BlendMode.Zero, 1, null, -1);
                 break;
             case RenderingMode.Cutout:
-                material.SetOverrideTag("RenderType", "TransparentCutout");
-                material.SetInt("_SrcBlend", (int)BlendMode.One);
-                material.SetInt("_DstBlend", (int)BlendMode.Zero);
-                material.SetInt("_ZWrite", 1);
-                material.EnableKeyword("_ALPHATEST_ON");
-                material.DisableKeyword("_ALPHABLEND_ON");
-                material.DisableKeyword("_ALPHAPREMULTIPLY_ON");
-                material.renderQueue = (int)RenderQueue.AlphaTest;
+                Set(material, "TransparentCutout", BlendMode.One, BlendMode.Zero, 1, "_ALPHATEST_ON", (int)RenderQueue.AlphaTest);
                 break;
             case RenderingMode.Fade:
-                material.SetOverrideTag("RenderType", "Transparent");
-                material.SetInt("_SrcBlend", (int)BlendMode.SrcAlpha);
-                material.SetInt("_DstBlend", (int)BlendMode.OneMinusSrcAlpha);
-                material.SetInt("_ZWrite", 0);
-                material.DisableKeyword("_ALPHATEST_ON");
-                material.EnableKeyword("_ALPHABLEND_ON");
-                material.DisableKeyword("_ALPHAPREMULTIPLY_ON");
-                material.renderQueue = (int)RenderQueue.Transparent;
+                Set(material, "Transparent", BlendMode.SrcAlpha, BlendMode.OneMinusSrcAlpha, 0, "_ALPHABLEND_ON", (int)RenderQueue.Transparent);
                 break;
             case RenderingMode.Transparent:
-                material.SetOverrideTag("RenderType", "Transparent");
-                material.SetInt("_SrcBlend", (int)BlendMode.One);
-                material.SetInt("_DstBlend", (int)BlendMode.OneMinusSrcAlpha);
-                material.SetInt("_ZWrite", 0);
-                material.DisableKeyword("_ALPHATEST_ON");
-                material.DisableKeyword("_ALPHABLEND_ON");
-                material.EnableKeyword("_ALPHAPREMULTIPLY_ON");
-                material.renderQueue = (int)RenderQueue.Transparent;
+                Set(material, "Transparent", BlendMode.One, BlendMode.OneMinusSrcAlpha, 0, "_ALPHAPREMULTIPLY_ON", (int)RenderQueue.Transparent);
                 break;
         }
+    }
+
+    //alphaKeyword 为三个 alpha 关键字中开启的那一个（null 表示全部关闭）
+    static void Set(Material material, string renderType, BlendMode src, BlendMode dst, int zWrite, string alphaKeyword, int queue)
+    {
+        material.SetOverrideTag("RenderType", renderType);
+        material.SetInt("_SrcBlend", (int)src);
+        material.SetInt("_DstBlend", (int)dst);
+        material.SetInt("_ZWrite", zWrite);
+        foreach (string keyword in new[] { "_ALPHATEST_ON", "_ALPHABLEND_ON", "_ALPHAPREMULTIPLY_ON" })
+        {
+            if (keyword == alphaKeyword) material.EnableKeyword(keyword);
+            else material.DisableKeyword(keyword);
+        }
+        material.renderQueue = queue;
     }
 }
