@@ -519,12 +519,12 @@ public class ChooseBuildings : MonoBehaviour
                     var point = global.GetComponent<MapList>().all.data.point_data;
                     if (ironnum.ironnum >= it && ironnum.energynum >= en)
                     {
-                        if (ad >0 && point.admin_point <= ad)
+                        if (ad >0 && point.admin_point < ad)
                         {
                             MessageBoxV2.AddMessage($"建造失败-行政能力不足", 3);
                             return;
                         }
-                        if (mo > 0 && point.money_point <= mo)
+                        if (mo > 0 && point.money_point < mo)
                         {
                             MessageBoxV2.AddMessage($"建造失败-货币余额不足", 3);
                             return;
@@ -580,6 +580,7 @@ public class ChooseBuildings : MonoBehaviour
     //移除方块
     public void DestoryCube()
     {
+        if (Land == null) return;//未选中，或已被移除
         NowMapListIndex = global.GetComponent<GlobalEco>().NowMapListIndex;
         if (Land.tag == "Building" || Land.tag == "CubeAndBuilding")
         {

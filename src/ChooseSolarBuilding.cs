@@ -160,6 +160,8 @@ public class ChooseSolarBuilding : MonoBehaviour {
             if (yx.name == BuildingName) {
                 ironcost = -yx.IronGet;
                 energycost = -yx.EnergyGet;
+                bytecost = -yx.ByteGet;
+                alloycost = -yx.AlloyGet;
                 admincost = -yx.AdminGet;
                 moneycost = -yx.MoneyGet;
                 huge = yx.Huge;
@@ -169,7 +171,7 @@ public class ChooseSolarBuilding : MonoBehaviour {
         var iron=gl.GetComponent<MapList>().all.data.eco_data[gl.GetComponent<GlobalEco>().NowEcoSolarListIndex];//用于存放资源
         var allpoints = gl.GetComponent<MapList>().all.data.point_data;//用于存放交易点   
 
-        if (iron.ironnum >= ironcost && iron.energynum >= energycost) {
+        if (iron.ironnum >= ironcost && iron.energynum >= energycost && allpoints.byte_point>=bytecost && allpoints.alloy_point>=alloycost && allpoints.admin_point>=admincost && allpoints.money_point>=moneycost) {
             if (huge == false) {//如果不是巨构，则生成在以中心的某个位置
                 float xx = Random.Range(0f, 360f);
                 float x = Mid.transform.position.x + 10f * Mathf.Cos(xx * 3.14f / 180);

@@ -14,23 +14,27 @@ public class CombineMesh : MonoBehaviour
         Material[] materials = new Material[meshFilters.Length];
         Matrix4x4 myTransform = transform.worldToLocalMatrix;
 
+        int n = 0;
         for (int i = 0; i < meshFilters.Length; i++)
         {
             MeshFilter meshFilter = meshFilters[i];
             MeshRenderer meshRenderer = meshFilters[i].GetComponent<MeshRenderer>();
-            if (meshRenderer == null)
+            if (meshRenderer == null || meshFilter.sharedMesh == null)
                 continue;
-            combine[i].mesh = meshFilter.sharedMesh;
-            combine[i].transform = myTransform * meshFilter.transform.localToWorldMatrix;
+            combine[n].mesh = meshFilter.sharedMesh;
+            combine[n].transform = myTransform * meshFilter.transform.localToWorldMatrix;
 
             meshRenderer.enabled = false;
-            materials[i] = meshRenderer.sharedMaterial;
+            materials[n++] = meshRenderer.sharedMaterial;
         }
+        System.Array.Resize(ref combine, n);
+        System.Array.Resize(ref materials, n);
 
         MeshFilter meshFilterCombine = GetComponent<MeshFilter>();
         Mesh mesh = new Mesh();
 
         mesh.name = "Combined";
+        mesh.indexFormat = indexFormat;
 
         meshFilterCombine.mesh = mesh;
         mesh.CombineMeshes(combine, false);

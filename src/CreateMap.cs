@@ -318,11 +318,12 @@ public class CreateMap : MonoBehaviour
 
                                 if (MapGenerator.noise[j, i] <= 0.4 && Random.Range(0f, 1f) < Tree_Ran)
                                 {
-                                    if(Random.Range(0f, 1f) < 0.3f)
+                                    float roll = Random.Range(0f, 1f);
+                                    if(roll < 0.3f)
                                     {
                                         CubeName = "树木";
                                     }
-                                    else if(Random.Range(0f, 1f) < 0.8f && 0.3f < Random.Range(0f, 1f))
+                                    else if(roll < 0.8f && 0.3f < roll)
                                     {
                                         CubeName = "草";
                                     }

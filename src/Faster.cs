@@ -23,22 +23,25 @@ public class Faster : MonoBehaviour
 		Matrix4x4 ToLocal = transform.worldToLocalMatrix;
 
 		
+		int n = 0;
 		for (int i = 0; i < filters.Length; ++i)
 		{
 			MeshFilter filter = filters [i];
             MeshRenderer render =filters[i].GetComponent<MeshRenderer>();
 
-            if (render == null)
+            if (render == null || filter.sharedMesh == null)
                 continue;
 
-            combiners[i].mesh = filter.sharedMesh;
-			combiners[i].transform = ToLocal * filter.transform.localToWorldMatrix;
+            combiners[n].mesh = filter.sharedMesh;
+			combiners[n].transform = ToLocal * filter.transform.localToWorldMatrix;
 
 			// Disable the original meshe renderer.
 			render.enabled = false;
 
-			materials [i] = render.sharedMaterial;
+			materials [n++] = render.sharedMaterial;
 		}
+		System.Array.Resize(ref combiners, n);
+		System.Array.Resize(ref materials, n);
 
 
         
@@ -48,7 +51,8 @@ public class Faster : MonoBehaviour
 		mesh.name = "Combined";
 		AllFilters.mesh=mesh;
 		// With mergeSubMeshes false, each combine entry becomes its own submesh, so submesh i uses
-		// materials[i]. Only the first material of each source is kept.
+		// materials[i]; sources without a renderer or a mesh have no entry. Only the first material
+		// of each source is kept.
 		mesh.CombineMeshes (combiners,false);
 
 		// We enable the new mesh at last.

@@ -47,6 +47,7 @@ public class GlobalEco : MonoBehaviour
         time_year = Now_Time.time_year;
         time_month = Now_Time.time_month;
         time_day=Now_Time.time_day;
+        time_really=Now_Time.time_really;
         //每秒被调用一次
         InvokeRepeating("TimeChange", u, u);
     }
@@ -332,7 +333,7 @@ public class GlobalEco : MonoBehaviour
                                     + "\n");
                 }
             }
-            if (NowWhereAreAcutally != "宇宙"&& SolarResources)
+            if (NowWhereAreAcutally != "宇宙"&& SolarResources && int_Now_2 != 999)
             {
                 Text Resources = SolarResources.GetComponent<Text>();
                 if (Resources)

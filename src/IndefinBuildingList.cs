@@ -106,7 +106,7 @@ public class IndefinBuildingList : MonoBehaviour
                     else if(pb.BuffName == "氦-3")
                    {  MineRate += 0.1f; H3 = true;
                       Discribe += "矿脉提升了: 10%\n";
-                      Discribe += "氦-3：存在";}
+                      Discribe += "氦-3：存在\n";}
                     else if(pb.BuffName == "陨石撞击")
                    {  MineRate += 0.2f; SpeicalRate -= 0.5f;
                       Discribe += "矿脉提升了: 20%\n";

@@ -108,7 +108,7 @@ public class Movement : MonoBehaviour
 					// Moves one unit per second along the camera's own forward axis.
 					onecarmera.transform.Translate(Vector3.forward * Time.deltaTime * 1);
 				}
-				else if (v < 0.1)
+				else if (v < -0.1)
 				{
 					onecarmera.transform.Translate(-Vector3.forward * Time.deltaTime * 1);
 				}

@@ -98,7 +98,7 @@ public class SaveAndLoad : MonoBehaviour
                 Directory.CreateDirectory(path);
             }
 
-            if (!File.Exists(fileName)) //如果无Save
+            if (!File.Exists(Path.Combine(path, fileName))) //如果无Save
             {
                 // File.Create returns an open stream, closed at once so the later write can open
                 // the file.
@@ -131,7 +131,7 @@ public class SaveAndLoad : MonoBehaviour
             Directory.CreateDirectory(path);
        }
 
-       if (!File.Exists(fileName)) //如果无Save
+       if (!File.Exists(Path.Combine(path, fileName))) //如果无Save
        {
             File.Create(Path.Combine(path, fileName)).Close();
        }

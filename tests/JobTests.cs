@@ -145,6 +145,7 @@ public class JobTests : GameTest
     public void Job08_BuildRemoveAndCancelOnTheSurface()
     {
         NewSurface();
+        Do("call Control ChooseBuildings.DestoryCube");              // nothing selected: nothing happens
         MapList.Eco earth = Data.eco_data[Eco.NowEcoListIndex];
         GameObject ore = Select(Tile("铁矿"));
         Choose("深邃矿井");
@@ -158,7 +159,8 @@ public class JobTests : GameTest
         var chunks = Data.planet_data[Eco.NowMapListIndex].chunk;
         Assert.Single(chunks.SelectMany(c => c.building_position), p => p.buildingname == "深邃矿井");
 
-        Do("click 深邃矿井", "call Control ChooseBuildings.DestoryCube", "call Control Hidden.isHidden");
+        Do("click 深邃矿井", "call Control ChooseBuildings.DestoryCube", "call Control Hidden.isHidden",
+           "call Control ChooseBuildings.DestoryCube");             // pressed again: it is gone already
         Assert.Null(GameObject.Find("深邃矿井"));
         Assert.Equal(0, Get<BuildingList>("Control").all.data.Single(b => b.buildingname == "深邃矿井").builidingcount);
         Assert.DoesNotContain(chunks.SelectMany(c => c.building_position), p => p.buildingname == "深邃矿井");
@@ -256,6 +258,13 @@ public class JobTests : GameTest
         Vector3 moved = player.transform.position - start;
         Assert.InRange(moved.magnitude, player.forwardSpeed * 0.9f, player.forwardSpeed * 1.1f);
         Assert.InRange(Vector3.Angle(moved, player.transform.forward), 0, 1);
+
+        Do("call MiniMap Change_MM_Panel.ChangeGodToOne");           // first person: sideways only turns
+        Vector3 eye = player.onecarmera.transform.position;
+        Quaternion facing = player.onecarmera.transform.rotation;
+        Do("stick 1 0", "wait 1", "stick 0 0");
+        Assert.Equal(eye, player.onecarmera.transform.position);
+        Assert.NotEqual(facing, player.onecarmera.transform.rotation);
 
         CameraSwitch look = Get<CameraSwitch>("Player");
         Quaternion yaw = look.CameraX.rotation;
@@ -398,6 +407,19 @@ public class JobTests : GameTest
         Assert.NotEmpty(parts);
         Assert.Equal(parts.Sum(f => f.sharedMesh.vertexCount), group.GetComponent<MeshFilter>().mesh.vertexCount);
         Assert.All(parts, f => Assert.False(f.GetComponent<MeshRenderer>().enabled));
+        Assert.Equal(parts.Select(f => f.GetComponent<MeshRenderer>().sharedMaterial), group.GetComponent<MeshRenderer>().sharedMaterials);
+
+        GameObject belt = new GameObject("大星带");                  // over 65535 vertices: CombineMesh's 32-bit indices
+        for (int i = 0; i < 2; i++)
+        {
+            GameObject rock = new GameObject("岩" + i);
+            rock.AddComponent<MeshFilter>().sharedMesh = new Mesh { vertices = new Vector3[40000] };
+            rock.AddComponent<MeshRenderer>();
+            rock.transform.parent = belt.transform;
+        }
+        belt.AddComponent<CombineMesh>();
+        Do("wait 0.1");
+        Assert.Equal(80000, belt.GetComponent<MeshFilter>().mesh.vertexCount);
 
         Do("click 开普勒");
         Assert.Equal("这里是家", TextOf("SolarName"));

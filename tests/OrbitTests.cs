@@ -50,6 +50,29 @@ public class OrbitTests : GameTest
         Assert.Equal(1, Get<BuildingListSolar>("Control").all.data.Single(b => b.buildingname == "戴森球").builidingcount);
     }
 
+    [Fact]
+    public void APlanetBuildingPaysOnlyItsOwnPoints_AndNeedsThem()
+    {
+        InSystem();
+        MapList.Eco stock = Data.eco_data[Eco.NowEcoSolarListIndex];
+        stock.ironnum = stock.energynum = 1000;
+        MapList.Point points = Data.point_data;
+        points.byte_point = points.admin_point = 100;
+        Get<BuildingInformSolar>("Control").building_data_Solar.Single(b => b.name == "太阳能阵列").ByteGet = -40;
+        Get<BuildingInform>("Control").building_data.Single(b => b.name == "轨道船坞").AdminGet = -150;
+        Do("pick SolarBuildingsList 太阳能阵列", "call Control ChooseSolarBuilding.ChooseThisBuilding_solar",
+           "call Control ChooseSolarBuilding.BuildHere_solar");
+        Assert.Equal(60f, points.byte_point);
+
+        Do("click 乙星", "pick BuildingsList 轨道船坞", "call Control ChooseSolarBuilding.ChooseThisBuilding",
+           "call Control ChooseSolarBuilding.BuildHere");                // 150 admin points needed, 100 held
+        Assert.Empty(system.planet_data[1].building_data);
+        Do("pick BuildingsList 轨道空间站", "call Control ChooseSolarBuilding.ChooseThisBuilding",
+           "call Control ChooseSolarBuilding.BuildHere");                // no point costs of its own
+        Assert.Single(system.planet_data[1].building_data);
+        Assert.Equal((100f, 60f), (points.admin_point, points.byte_point));
+    }
+
     [Theory]
     [InlineData("甲星", "轨道船坞>")]
     [InlineData("乙星", "")]

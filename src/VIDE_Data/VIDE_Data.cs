@@ -95,10 +95,9 @@ namespace VIDE_Data
             comment = new List<Comment>();
             foreach (Comment c in n.comment)
             {
-                // The same Comment objects are added, not copies. Editing a comment through the
-                // copy also changes the source node, and each comment's inputSet still points at
-                // the source.
-                comment.Add(c);
+                // Each comment is duplicated, so editing the copy leaves the source node as it is;
+                // each copied comment's inputSet still points at the source.
+                comment.Add(new Comment(c));
             }
         }
     } 

@@ -1,7 +1,8 @@
 /*
  * Stand-in for the Unity engine: Mesh and CombineInstance. A Mesh keeps its vertices, normals, uv
  * and one triangle list per submesh; RecalculateNormals computes area-weighted vertex normals, and
- * CombineMeshes concatenates meshes moved by their matrices (one submesh each unless merged).
+ * CombineMeshes concatenates meshes moved by their matrices (one submesh each unless merged); a
+ * mesh in the default 16-bit indexFormat holds at most 65535 vertices, so a larger combine fails.
  * Arrays are copied when assigned; the getters hand out the kept arrays (read them, don't change them).
  */
 using System;
@@ -27,6 +28,8 @@ namespace UnityEngine
         internal object owner;
 
         public Mesh() { name = ""; }
+
+        public Rendering.IndexFormat indexFormat { get; set; } = Rendering.IndexFormat.UInt16;
 
         public Vector3[] vertices
         {
@@ -131,6 +134,11 @@ namespace UnityEngine
                 List<int> all = new List<int>();
                 foreach (int[] s in subs) all.AddRange(s);
                 subs = new List<int[]> { all.ToArray() };
+            }
+            if (indexFormat == Rendering.IndexFormat.UInt16 && verts.Count > 65535)
+            {
+                Debug.LogError("Mesh.CombineMeshes: " + verts.Count + " vertices need the 32-bit index format");
+                return;
             }
             _vertices = verts.ToArray();
             _normals = norms.ToArray();
