@@ -402,12 +402,14 @@ public class JobTests : GameTest
         Do($"call {ContinueButton} ChangeScreen.StartGame");
         Assert.Same(global, Obj("GlobalSystem"));
 
-        Component group = Get<Faster>("星云");
-        MeshFilter[] parts = group.GetComponentsInChildren<MeshFilter>().Where(f => f.gameObject != group.gameObject).ToArray();
-        Assert.NotEmpty(parts);
-        Assert.Equal(parts.Sum(f => f.sharedMesh.vertexCount), group.GetComponent<MeshFilter>().mesh.vertexCount);
-        Assert.All(parts, f => Assert.False(f.GetComponent<MeshRenderer>().enabled));
-        Assert.Equal(parts.Select(f => f.GetComponent<MeshRenderer>().sharedMaterial), group.GetComponent<MeshRenderer>().sharedMaterials);
+        foreach (Component group in new Component[] { Get<Faster>("星云"), Get<CombineMesh>("小行星带") })
+        {
+            MeshFilter[] parts = group.GetComponentsInChildren<MeshFilter>().Where(f => f.gameObject != group.gameObject).ToArray();
+            Assert.NotEmpty(parts);
+            Assert.Equal(parts.Sum(f => f.sharedMesh.vertexCount), group.GetComponent<MeshFilter>().mesh.vertexCount);
+            Assert.All(parts, f => Assert.False(f.GetComponent<MeshRenderer>().enabled));
+            Assert.Equal(parts.Select(f => f.GetComponent<MeshRenderer>().sharedMaterial), group.GetComponent<MeshRenderer>().sharedMaterials);
+        }
 
         GameObject belt = new GameObject("大星带");                  // over 65535 vertices: CombineMesh's 32-bit indices
         for (int i = 0; i < 2; i++)
