@@ -13,7 +13,7 @@ public class ChooseBuildings : MonoBehaviour
     public static GameObject IsBuildable;
     public GameObject ChooseLand;
     public static string LandName;
-    public static Vector3 LandPositon;
+    public static Vector3 LandPosition;
     public static GameObject Chunk;
 
     public static GameObject Land;//当前选中的地块
@@ -21,7 +21,7 @@ public class ChooseBuildings : MonoBehaviour
     public static bool IsAUsed;//现在的地皮也用于建设吗？
     public static bool IsABuilding;//现在的地皮是否建造？
     public static bool IsAMine;//现在的地皮是矿脉吗？
-    public static bool IsAC;//现在的地皮是否有煤层沉积物？
+    public static bool IsACoal;//现在的地皮是否有煤层沉积物？
     public static bool IsAH3;//现在的地皮是不是有Helium-3？
     public static bool IsAGas;//现在的地皮存在瓦斯池吗？
 
@@ -213,7 +213,7 @@ public class ChooseBuildings : MonoBehaviour
 
     static bool CheckGuiRaycastObjects()
     {
-        RaycastInCanvas = GameObject.Find("Canvas").GetComponent<UnityEngine.UI.GraphicRaycaster>();
+        RaycastInCanvas = GameObject.Find("Canvas").GetComponent<GraphicRaycaster>();
         PointerEventData eventdata = new PointerEventData(eventsystem);
         eventdata.pressPosition = Input.mousePosition;
         eventdata.position = Input.mousePosition;
@@ -226,7 +226,6 @@ public class ChooseBuildings : MonoBehaviour
     public void GetLandName(GameObject land, GameObject chunk)
     {
         //判定鼠标是否点在UI上
-        GameObject global = GameObject.Find("GlobalEco");
         if (CheckGuiRaycastObjects())
         {
             return;
@@ -236,12 +235,12 @@ public class ChooseBuildings : MonoBehaviour
         if (LandName == "铁矿")
         {
             global.GetComponent<MapList>().all.data.eco_data[global.GetComponent<GlobalEco>().NowEcoListIndex].ironnum += 2;
-            MessageBoxV2.AddMessage($"从铁矿中获取了 2 矿物", 3);
+            MessageBoxV2.AddMessage("从铁矿中获取了 2 矿物", 3);
         }
         else if (LandName == "煤炭")
         {
             global.GetComponent<MapList>().all.data.eco_data[global.GetComponent<GlobalEco>().NowEcoListIndex].energynum += 2;
-            MessageBoxV2.AddMessage($"从煤炭中获取了 2 能源", 3);
+            MessageBoxV2.AddMessage("从煤炭中获取了 2 能源", 3);
         }
         SetOutLine(land);
         CheckBuildAble(land);
@@ -264,7 +263,7 @@ public class ChooseBuildings : MonoBehaviour
         {
             return;
         }
-        LandPositon = landposition;
+        LandPosition = landposition;
     }
     // 地形描边
     public static void SetOutLine(GameObject land)
@@ -288,14 +287,14 @@ public class ChooseBuildings : MonoBehaviour
         IsABuilding = false;
         IsAUsed = false;
         IsAMine = false;
-        IsAC = false;
+        IsACoal = false;
         IsAH3 = false;
         IsAGas = false;
         Land = land;
         if (Land.CompareTag("Cube") || Land.CompareTag("Base"))
         {
             Vector3 lpos = Land.transform.position;
-            if (Physics.Raycast(new Ray(lpos, Land.transform.up), out RaycastHit Scube, 0.55f, 256, QueryTriggerInteraction.Collide))
+            if (Physics.Raycast(new Ray(lpos, Land.transform.up), out _, 0.55f, 256, QueryTriggerInteraction.Collide))
             {
                 IsAUsed = true;
                 Debug.Log(IsAUsed);
@@ -309,7 +308,7 @@ public class ChooseBuildings : MonoBehaviour
             }
             if (Land.name == "煤炭")
             {
-                IsAC = true;
+                IsACoal = true;
             }
             if (Land.name == "氦-3")
             {
@@ -391,7 +390,7 @@ public class ChooseBuildings : MonoBehaviour
                 DestroyImmediate(GameObject.Find("fakebuilding"));
             }
         }
-        if (!IsAC)
+        if (!IsACoal)
         {
             if (BuildingName == "燃煤发电站")
             {
@@ -452,7 +451,7 @@ public class ChooseBuildings : MonoBehaviour
             else
             {
                 GameObject fakebuilding = Instantiate(Building, new Vector3(Land.transform.position.x
-                    , Land.transform.position.y + (float)0.5 * size
+                    , Land.transform.position.y + 0.5f * size
                     , Land.transform.position.z), Quaternion.identity);
                 fakebuilding.name = "fakebuilding";
                 fakebuilding.AddComponent<Rigidbody>();
@@ -473,10 +472,10 @@ public class ChooseBuildings : MonoBehaviour
     // 建造建筑(也可以加地块
     public void BuildHere()
     {
-        float it = 0;
-        float en = 0;
-        float ad = 0;
-        float mo = 0;
+        float ironcost = 0;
+        float energycost = 0;
+        float admincost = 0;
+        float moneycost = 0;
         if (BuildAble)
         {
             float size = GameObject.Find("MapGenerator").GetComponent<CreateMap>().size;
@@ -488,23 +487,22 @@ public class ChooseBuildings : MonoBehaviour
                 {
                     if (i.name == BuildingName)
                     {
-                        it = -i.IronGet;
-                        en = -i.EnergyGet;
-                        ad = -i.AdminGet;
-                        mo = -i.MoneyGet;
+                        ironcost = -i.IronGet;
+                        energycost = -i.EnergyGet;
+                        admincost = -i.AdminGet;
+                        moneycost = -i.MoneyGet;
                     }
                 }
-                GameObject global = GameObject.Find("GlobalEco");
                 GlobalEco globaleco = global.GetComponent<GlobalEco>();
                 if (BuildingName == "地基")
                 {
-                    if (global.GetComponent<MapList>().all.data.eco_data[globaleco.NowEcoListIndex].ironnum >= it)
+                    if (global.GetComponent<MapList>().all.data.eco_data[globaleco.NowEcoListIndex].ironnum >= ironcost)
                     {
                         GameObject Okbuilding = Instantiate(Building, new Vector3(Land.transform.position.x
-                            , Land.transform.position.y + (float)size
+                            , Land.transform.position.y + size
                             , Land.transform.position.z), Quaternion.identity);
                         Okbuilding.name = BuildingName;
-                        global.GetComponent<MapList>().all.data.eco_data[globaleco.NowEcoListIndex].ironnum -= it;
+                        global.GetComponent<MapList>().all.data.eco_data[globaleco.NowEcoListIndex].ironnum -= ironcost;
                         Okbuilding.transform.parent = Chunk.transform;
                         CheckBuildAble(Land);
                         GetInBuildingInList(Okbuilding.name, Okbuilding.transform);
@@ -515,28 +513,28 @@ public class ChooseBuildings : MonoBehaviour
                 }
                 else
                 {
-                    var ironnum = global.GetComponent<MapList>().all.data.eco_data[globaleco.NowEcoListIndex];
+                    var eco = global.GetComponent<MapList>().all.data.eco_data[globaleco.NowEcoListIndex];
                     var point = global.GetComponent<MapList>().all.data.point_data;
-                    if (ironnum.ironnum >= it && ironnum.energynum >= en)
+                    if (eco.ironnum >= ironcost && eco.energynum >= energycost)
                     {
-                        if (ad >0 && point.admin_point < ad)
+                        if (admincost >0 && point.admin_point < admincost)
                         {
-                            MessageBoxV2.AddMessage($"建造失败-行政能力不足", 3);
+                            MessageBoxV2.AddMessage("建造失败-行政能力不足", 3);
                             return;
                         }
-                        if (mo > 0 && point.money_point < mo)
+                        if (moneycost > 0 && point.money_point < moneycost)
                         {
-                            MessageBoxV2.AddMessage($"建造失败-货币余额不足", 3);
+                            MessageBoxV2.AddMessage("建造失败-货币余额不足", 3);
                             return;
                         }
                         GameObject Okbuilding = Instantiate(Building, new Vector3(Land.transform.position.x
-                            , Land.transform.position.y + (float)0.5 * size
+                            , Land.transform.position.y + 0.5f * size
                             , Land.transform.position.z), Quaternion.identity);
                         Okbuilding.name = BuildingName;
-                        ironnum.ironnum -= it;
-                        ironnum.energynum -= en;
-                        point.admin_point -= ad;
-                        point.money_point -= mo;
+                        eco.ironnum -= ironcost;
+                        eco.energynum -= energycost;
+                        point.admin_point -= admincost;
+                        point.money_point -= moneycost;
                         Okbuilding.transform.parent = Chunk.transform;
                         CheckBuildAble(Land);
                         GetInBuildingInList(Okbuilding.name, Okbuilding.transform);
@@ -546,7 +544,7 @@ public class ChooseBuildings : MonoBehaviour
                     }
                     else
                     {
-                        MessageBoxV2.AddMessage($"{"建造失败-能源或矿物储量不足" }", 3);
+                        MessageBoxV2.AddMessage("建造失败-能源或矿物储量不足", 3);
                     }                                 
                 }
             }
@@ -575,7 +573,6 @@ public class ChooseBuildings : MonoBehaviour
     {
         NowMapListIndex = global.GetComponent<GlobalEco>().NowMapListIndex;
         GameObject.Find("GlobalEco").GetComponent<MapList>().all.data.planet_data[NowMapListIndex].chunk[NowChunkListIndex].building_position.Add(new MapList.Building_Position() { buildingname = Buildingname, transform_x = Transform.position.x, transform_y = Transform.position.y, transform_z = Transform.position.z });
-        return;
     }
     //移除方块
     public void DestoryCube()

@@ -16,7 +16,7 @@ public class Hidden : MonoBehaviour
     public void isHidden()
     {
         foreach (GameObject i in GameObject.FindGameObjectsWithTag("Cube")){
-            if (UnityEngine.Mathf.Abs((ChooseBuildings.LandPositon - i.transform.position).sqrMagnitude) <= 10f  )
+            if ((ChooseBuildings.LandPosition - i.transform.position).sqrMagnitude <= 10f  )
                 { 
                 Vector3 origin = i.transform.position;
             Ray ray_1 = new Ray(origin, -transform.right);
@@ -47,7 +47,7 @@ public class Hidden : MonoBehaviour
         }
         foreach (GameObject i in GameObject.FindGameObjectsWithTag("Water"))
         {
-            if (UnityEngine.Mathf.Abs((ChooseBuildings.LandPositon - i.transform.position).sqrMagnitude) <= 10f)
+            if ((ChooseBuildings.LandPosition - i.transform.position).sqrMagnitude <= 10f)
             {
                 Vector3 origin = i.transform.position;
                 Ray ray_1 = new Ray(origin, -transform.right);
@@ -78,7 +78,7 @@ public class Hidden : MonoBehaviour
 
         }
         foreach (GameObject i in GameObject.FindGameObjectsWithTag("Base"))
-            if (UnityEngine.Mathf.Abs((Camera.transform.position - i.transform.position).sqrMagnitude) <= 500f)
+            if ((Camera.transform.position - i.transform.position).sqrMagnitude <= 500f)
             {
                 {
                 Vector3 origin = i.transform.position;

@@ -39,7 +39,7 @@ public abstract class GameTest : IDisposable
         ChooseBuildings.Building = null;
         ChooseBuildings.BuildAble = false;
         ChooseBuildings.IsAUsed = ChooseBuildings.IsABuilding = ChooseBuildings.IsAMine = false;
-        ChooseBuildings.IsAC = ChooseBuildings.IsAH3 = ChooseBuildings.IsAGas = false;
+        ChooseBuildings.IsACoal = ChooseBuildings.IsAH3 = ChooseBuildings.IsAGas = false;
         ((IList)typeof(MessageBoxV2).GetField("messages", BindingFlags.NonPublic | BindingFlags.Static)
             .GetValue(null)).Clear();
         Game.Register();

@@ -115,7 +115,7 @@ public class JobTests : GameTest
         float iron = earth.ironnum;
         GameObject ore = Select(Tile("铁矿"));
         Assert.Equal("铁矿", ChooseBuildings.LandName);
-        Assert.Equal(ore.transform.position, ChooseBuildings.LandPositon);
+        Assert.Equal(ore.transform.position, ChooseBuildings.LandPosition);
         Assert.NotNull(ore.GetComponent<Outline>());
         Assert.Equal(iron + 2, earth.ironnum);
         GameObject ground = Select(Tile("地面"));
