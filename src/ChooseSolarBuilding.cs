@@ -25,115 +25,115 @@ public class ChooseSolarBuilding : MonoBehaviour {
 
     //显示建筑物2.0
     public void OutPutBD() {
-        List[] What = GameObject.Find("Control").GetComponent<BuildingInform>().building_data;
+        List[] building_data = GameObject.Find("Control").GetComponent<BuildingInform>().building_data;
         BuildingName = BuildingListText.GetComponent<Dropdown>().captionText.text;
         Text text = OrbitBuildings.GetComponent<Text>();
         text.text = null;
-        for (int a = 0; a < What.Length; a++) {
-            if (What[a].name == BuildingName) {
-                text.text = What[a].introuduce + "\n";
-                if (What[a].IronGet < 0f) {
-                    text.text += "消耗" + What[a].IronGet.ToString() + "矿物\n";
+        for (int a = 0; a < building_data.Length; a++) {
+            if (building_data[a].name == BuildingName) {
+                text.text = building_data[a].introuduce + "\n";
+                if (building_data[a].IronGet < 0f) {
+                    text.text += "消耗" + building_data[a].IronGet.ToString() + "矿物\n";
                 }
-                if (What[a].IronGet > 0f) {
-                    text.text += "获得" + What[a].IronGet.ToString() + "矿物\n";
+                if (building_data[a].IronGet > 0f) {
+                    text.text += "获得" + building_data[a].IronGet.ToString() + "矿物\n";
                 }
-                if (What[a].EnergyGet < 0f) {
-                    text.text += "消耗" + What[a].EnergyGet.ToString() + "能源\n";
+                if (building_data[a].EnergyGet < 0f) {
+                    text.text += "消耗" + building_data[a].EnergyGet.ToString() + "能源\n";
                 }
-                if (What[a].EnergyGet > 0f) {
-                    text.text += "获得" + What[a].EnergyGet.ToString() + "能源\n";
+                if (building_data[a].EnergyGet > 0f) {
+                    text.text += "获得" + building_data[a].EnergyGet.ToString() + "能源\n";
                 }
-                if (What[a].PeopleGetMax < 0f) {
-                    text.text += "消耗" + What[a].PeopleGetMax.ToString() + "人口上限\n";
+                if (building_data[a].PeopleGetMax < 0f) {
+                    text.text += "消耗" + building_data[a].PeopleGetMax.ToString() + "人口上限\n";
                 }
-                if (What[a].PeopleGetMax > 0f) {
-                    text.text += "获得" + What[a].PeopleGetMax.ToString() + "人口上限\n";
+                if (building_data[a].PeopleGetMax > 0f) {
+                    text.text += "获得" + building_data[a].PeopleGetMax.ToString() + "人口上限\n";
                 }
-                if (What[a].FakePeopleGetMax < 0f) {
-                    text.text += "消耗" + What[a].FakePeopleGetMax.ToString() + "仿生人口上限\n";
+                if (building_data[a].FakePeopleGetMax < 0f) {
+                    text.text += "消耗" + building_data[a].FakePeopleGetMax.ToString() + "仿生人口上限\n";
                 }
-                if (What[a].FakePeopleGetMax > 0f) {
-                    text.text += "获得" + What[a].FakePeopleGetMax.ToString() + "仿生人口上限\n";
+                if (building_data[a].FakePeopleGetMax > 0f) {
+                    text.text += "获得" + building_data[a].FakePeopleGetMax.ToString() + "仿生人口上限\n";
                 }
                 //每月进出
-                if (What[a].everyMonth.IronGetEver < 0f) {
-                    text.text += "每月消耗" + What[a].everyMonth.IronGetEver.ToString() + "矿物\n";
+                if (building_data[a].everyMonth.IronGetEver < 0f) {
+                    text.text += "每月消耗" + building_data[a].everyMonth.IronGetEver.ToString() + "矿物\n";
                 }
-                if (What[a].everyMonth.IronGetEver > 0f) {
-                    text.text += "每月获得" + What[a].everyMonth.IronGetEver.ToString() + "矿物\n";
+                if (building_data[a].everyMonth.IronGetEver > 0f) {
+                    text.text += "每月获得" + building_data[a].everyMonth.IronGetEver.ToString() + "矿物\n";
                 }
-                if (What[a].everyMonth.EnergyGetEver < 0f) {
-                    text.text += "每月消耗" + What[a].everyMonth.EnergyGetEver.ToString() + "能源\n";
+                if (building_data[a].everyMonth.EnergyGetEver < 0f) {
+                    text.text += "每月消耗" + building_data[a].everyMonth.EnergyGetEver.ToString() + "能源\n";
                 }
-                if (What[a].everyMonth.EnergyGetEver > 0f) {
-                    text.text += "每月获得" + What[a].everyMonth.EnergyGetEver.ToString() + "能源\n";
+                if (building_data[a].everyMonth.EnergyGetEver > 0f) {
+                    text.text += "每月获得" + building_data[a].everyMonth.EnergyGetEver.ToString() + "能源\n";
                 }
-                if (What[a].everyMonth.FoodGetEver < 0f) {
-                    text.text += "每月消耗" + What[a].everyMonth.FoodGetEver.ToString() + "食物\n";
+                if (building_data[a].everyMonth.FoodGetEver < 0f) {
+                    text.text += "每月消耗" + building_data[a].everyMonth.FoodGetEver.ToString() + "食物\n";
                 }
-                if (What[a].everyMonth.FoodGetEver > 0f) {
-                    text.text += "每月获得" + What[a].everyMonth.FoodGetEver.ToString() + "食物\n";
+                if (building_data[a].everyMonth.FoodGetEver > 0f) {
+                    text.text += "每月获得" + building_data[a].everyMonth.FoodGetEver.ToString() + "食物\n";
                 }
-                if (What[a].everyMonth.FakePopGetEver < 0f) {
-                    text.text += "每月消耗" + What[a].everyMonth.FakePopGetEver.ToString() + "仿生人口\n";
+                if (building_data[a].everyMonth.FakePopGetEver < 0f) {
+                    text.text += "每月消耗" + building_data[a].everyMonth.FakePopGetEver.ToString() + "仿生人口\n";
                 }
-                if (What[a].everyMonth.FakePopGetEver > 0f) {
-                    text.text += "每月获得" + What[a].everyMonth.FakePopGetEver.ToString() + "仿生人口\n";
+                if (building_data[a].everyMonth.FakePopGetEver > 0f) {
+                    text.text += "每月获得" + building_data[a].everyMonth.FakePopGetEver.ToString() + "仿生人口\n";
                 }
-                if (What[a].everyMonth.IronTranEver < 0f) {
-                    text.text += "每月运输" + What[a].everyMonth.IronTranEver.ToString() + "矿物\n";
+                if (building_data[a].everyMonth.IronTranEver < 0f) {
+                    text.text += "每月运输" + building_data[a].everyMonth.IronTranEver.ToString() + "矿物\n";
                 }
-                if (What[a].everyMonth.IronTranEver > 0f) {
-                    text.text += "每月接收" + What[a].everyMonth.IronTranEver.ToString() + "矿物\n";
+                if (building_data[a].everyMonth.IronTranEver > 0f) {
+                    text.text += "每月接收" + building_data[a].everyMonth.IronTranEver.ToString() + "矿物\n";
                 }
-                if (What[a].everyMonth.EnergyTranEver < 0f) {
-                    text.text += "每月运输" + What[a].everyMonth.EnergyTranEver.ToString() + "能源\n";
+                if (building_data[a].everyMonth.EnergyTranEver < 0f) {
+                    text.text += "每月运输" + building_data[a].everyMonth.EnergyTranEver.ToString() + "能源\n";
                 }
-                if (What[a].everyMonth.EnergyTranEver > 0f) {
-                    text.text += "每月接收" + What[a].everyMonth.EnergyTranEver.ToString() + "能源\n";
+                if (building_data[a].everyMonth.EnergyTranEver > 0f) {
+                    text.text += "每月接收" + building_data[a].everyMonth.EnergyTranEver.ToString() + "能源\n";
                 }
-                if (What[a].everyMonth.FoodTranEver < 0f) {
-                    text.text += "每月运输" + What[a].everyMonth.FoodTranEver.ToString() + "食物\n";
+                if (building_data[a].everyMonth.FoodTranEver < 0f) {
+                    text.text += "每月运输" + building_data[a].everyMonth.FoodTranEver.ToString() + "食物\n";
                 }
-                if (What[a].everyMonth.FoodTranEver > 0f) {
-                    text.text += "每月接收" + What[a].everyMonth.FoodTranEver.ToString() + "食物\n";
+                if (building_data[a].everyMonth.FoodTranEver > 0f) {
+                    text.text += "每月接收" + building_data[a].everyMonth.FoodTranEver.ToString() + "食物\n";
                 }
-                if (What[a].everyMonth.SciencePointGetEver < 0f) {
-                    text.text += "每月消耗" + What[a].everyMonth.SciencePointGetEver.ToString() + "科研点\n";
+                if (building_data[a].everyMonth.SciencePointGetEver < 0f) {
+                    text.text += "每月消耗" + building_data[a].everyMonth.SciencePointGetEver.ToString() + "科研点\n";
                 }
-                if (What[a].everyMonth.SciencePointGetEver > 0f) {
-                    text.text += "每月获得" + What[a].everyMonth.SciencePointGetEver.ToString() + "科研点\n";
+                if (building_data[a].everyMonth.SciencePointGetEver > 0f) {
+                    text.text += "每月获得" + building_data[a].everyMonth.SciencePointGetEver.ToString() + "科研点\n";
                 }
-                if (What[a].everyMonth.BytePointGetEver < 0f) {
-                    text.text += "每月消耗" + What[a].everyMonth.BytePointGetEver.ToString() + "比特\n";
+                if (building_data[a].everyMonth.BytePointGetEver < 0f) {
+                    text.text += "每月消耗" + building_data[a].everyMonth.BytePointGetEver.ToString() + "比特\n";
                 }
-                if (What[a].everyMonth.BytePointGetEver > 0f) {
-                    text.text += "每月获得" + What[a].everyMonth.BytePointGetEver.ToString() + "比特\n";
+                if (building_data[a].everyMonth.BytePointGetEver > 0f) {
+                    text.text += "每月获得" + building_data[a].everyMonth.BytePointGetEver.ToString() + "比特\n";
                 }
-                if (What[a].everyMonth.AlloyPointGetEver < 0f) {
-                    text.text += "每月消耗" + What[a].everyMonth.AlloyPointGetEver.ToString() + "杂合金\n";
+                if (building_data[a].everyMonth.AlloyPointGetEver < 0f) {
+                    text.text += "每月消耗" + building_data[a].everyMonth.AlloyPointGetEver.ToString() + "杂合金\n";
                 }
-                if (What[a].everyMonth.AlloyPointGetEver > 0f) {
-                    text.text += "每月获得" + What[a].everyMonth.AlloyPointGetEver.ToString() + "杂合金\n";
+                if (building_data[a].everyMonth.AlloyPointGetEver > 0f) {
+                    text.text += "每月获得" + building_data[a].everyMonth.AlloyPointGetEver.ToString() + "杂合金\n";
                 }
-                if (What[a].everyMonth.AdminPointGetEver < 0f) {
-                    text.text += "每月消耗" + What[a].everyMonth.AdminPointGetEver.ToString() + "行政能力\n";
+                if (building_data[a].everyMonth.AdminPointGetEver < 0f) {
+                    text.text += "每月消耗" + building_data[a].everyMonth.AdminPointGetEver.ToString() + "行政能力\n";
                 }
-                if (What[a].everyMonth.AdminPointGetEver > 0f) {
-                    text.text += "每月获得" + What[a].everyMonth.AdminPointGetEver.ToString() + "行政能力\n";
+                if (building_data[a].everyMonth.AdminPointGetEver > 0f) {
+                    text.text += "每月获得" + building_data[a].everyMonth.AdminPointGetEver.ToString() + "行政能力\n";
                 }
-                if (What[a].everyMonth.MoneyPointGetEver < 0f) {
-                    text.text += "每月消耗" + What[a].everyMonth.MoneyPointGetEver.ToString() + "货币\n";
+                if (building_data[a].everyMonth.MoneyPointGetEver < 0f) {
+                    text.text += "每月消耗" + building_data[a].everyMonth.MoneyPointGetEver.ToString() + "货币\n";
                 }
-                if (What[a].everyMonth.MoneyPointGetEver > 0f) {
-                    text.text += "每月获得" + What[a].everyMonth.MoneyPointGetEver.ToString() + "货币\n";
+                if (building_data[a].everyMonth.MoneyPointGetEver > 0f) {
+                    text.text += "每月获得" + building_data[a].everyMonth.MoneyPointGetEver.ToString() + "货币\n";
                 }
-                if (What[a].PopNeed > 0f) {
-                    text.text += "需要" + What[a].PopNeed.ToString() + "工人\n";
+                if (building_data[a].PopNeed > 0f) {
+                    text.text += "需要" + building_data[a].PopNeed.ToString() + "工人\n";
                 }
-                if (What[a].ProPopNeed > 0f) {
-                    text.text += "需要" + What[a].ProPopNeed.ToString() + "专家\n";
+                if (building_data[a].ProPopNeed > 0f) {
+                    text.text += "需要" + building_data[a].ProPopNeed.ToString() + "专家\n";
                 }
             }
         }
@@ -151,37 +151,37 @@ public class ChooseSolarBuilding : MonoBehaviour {
     }
 
     public void BuildHere() { //行星轨道建筑
-        List[] What = GameObject.Find("Control").GetComponent<BuildingInform>().building_data;
+        List[] building_data = GameObject.Find("Control").GetComponent<BuildingInform>().building_data;
         BuildingName = GameObject.Find("BuildingsList").GetComponent<Dropdown>().captionText.text;
         bool huge = false;
         ExistHugeBuilding();
         //确定花费铁的数量
-        foreach (var yx in What) {
-            if (yx.name == BuildingName) {
-                ironcost = -yx.IronGet;
-                energycost = -yx.EnergyGet;
-                bytecost = -yx.ByteGet;
-                alloycost = -yx.AlloyGet;
-                admincost = -yx.AdminGet;
-                moneycost = -yx.MoneyGet;
-                huge = yx.Huge;
+        foreach (var building in building_data) {
+            if (building.name == BuildingName) {
+                ironcost = -building.IronGet;
+                energycost = -building.EnergyGet;
+                bytecost = -building.ByteGet;
+                alloycost = -building.AlloyGet;
+                admincost = -building.AdminGet;
+                moneycost = -building.MoneyGet;
+                huge = building.Huge;
             }          
         }
-        var gl = GameObject.Find ("GlobalEco");
-        var iron=gl.GetComponent<MapList>().all.data.eco_data[gl.GetComponent<GlobalEco>().NowEcoSolarListIndex];//用于存放资源
-        var allpoints = gl.GetComponent<MapList>().all.data.point_data;//用于存放交易点   
+        var global = GameObject.Find ("GlobalEco");
+        var eco=global.GetComponent<MapList>().all.data.eco_data[global.GetComponent<GlobalEco>().NowEcoSolarListIndex];//用于存放资源
+        var allpoints = global.GetComponent<MapList>().all.data.point_data;//用于存放交易点   
 
-        if (iron.ironnum >= ironcost && iron.energynum >= energycost && allpoints.byte_point>=bytecost && allpoints.alloy_point>=alloycost && allpoints.admin_point>=admincost && allpoints.money_point>=moneycost) {
+        if (eco.ironnum >= ironcost && eco.energynum >= energycost && allpoints.byte_point>=bytecost && allpoints.alloy_point>=alloycost && allpoints.admin_point>=admincost && allpoints.money_point>=moneycost) {
             if (huge == false) {//如果不是巨构，则生成在以中心的某个位置
-                float xx = Random.Range(0f, 360f);
-                float x = Mid.transform.position.x + 10f * Mathf.Cos(xx * 3.14f / 180);
-                float z = Mid.transform.position.z + 10f * Mathf.Sin(xx * 3.14f / 180);
+                float angle = Random.Range(0f, 360f);
+                float x = Mid.transform.position.x + 10f * Mathf.Cos(angle * 3.14f / 180);
+                float z = Mid.transform.position.z + 10f * Mathf.Sin(angle * 3.14f / 180);
                 GameObject build_clone = Instantiate(Building, new Vector3(x, Mid.transform.position.y, z), Quaternion.identity);
                 build_clone.transform.parent = Mid.transform;
                 build_clone.AddComponent<Rotation>().mid = Mid;
                 build_clone.name = BuildingName;
-                iron.ironnum = iron.ironnum - ironcost;//减少资源
-                iron.energynum = iron.energynum - energycost;//减少资源
+                eco.ironnum = eco.ironnum - ironcost;//减少资源
+                eco.energynum = eco.energynum - energycost;//减少资源
 
                 allpoints.byte_point = allpoints.byte_point - bytecost;//减少交易点
                 allpoints.alloy_point = allpoints.alloy_point - alloycost;//减少交易点
@@ -198,8 +198,8 @@ public class ChooseSolarBuilding : MonoBehaviour {
                     build_clone.transform.localScale = new Vector3(1.1f, 1.1f, 1.1f);
                     build_clone.name = BuildingName;
 
-                    iron.ironnum = iron.ironnum - ironcost;//减少资源
-                    iron.energynum = iron.energynum - energycost;//减少资源
+                    eco.ironnum = eco.ironnum - ironcost;//减少资源
+                    eco.energynum = eco.energynum - energycost;//减少资源
 
                     allpoints.byte_point = allpoints.byte_point - bytecost;//减少交易点
                     allpoints.alloy_point = allpoints.alloy_point - alloycost;//减少交易点
@@ -222,17 +222,17 @@ public class ChooseSolarBuilding : MonoBehaviour {
 
     public void GetInBuildingInList(string buildingname,bool huge) {
         string nowwhere = GameObject.Find("GlobalEco").GetComponent<GlobalEco>().NowWhereAreAcutally;
-        var maps = GameObject.Find("GlobalEco").GetComponent<MapList>().all.data;
-        foreach (var sun in maps.sun_data) {
+        var data = GameObject.Find("GlobalEco").GetComponent<MapList>().all.data;
+        foreach (var sun in data.sun_data) {
             if (sun.sun_name == nowwhere) {
                 Debug.Log("星系为" + nowwhere);
-                foreach (var position in sun.planet_data) {
-                    if (position.planet_name == Mid.name) {//应该是重复的，需要卫星组件
-                        position.building_data.Add(new MapList.Space_Building() { BuildingName=buildingname, HugeBuilding=huge});
+                foreach (var planet in sun.planet_data) {
+                    if (planet.planet_name == Mid.name) {//应该是重复的，需要卫星组件
+                        planet.building_data.Add(new MapList.Space_Building() { BuildingName=buildingname, HugeBuilding=huge});
                     }
-                    foreach(var position_ in position.satellite_data) {
-                        if (position_.satellite_name == Mid.name) {//应该是重复的，需要行星组件
-                            position_.building_data.Add(new MapList.Space_Building() { BuildingName=buildingname,HugeBuilding = huge });
+                    foreach(var satellite in planet.satellite_data) {
+                        if (satellite.satellite_name == Mid.name) {//应该是重复的，需要行星组件
+                            satellite.building_data.Add(new MapList.Space_Building() { BuildingName=buildingname,HugeBuilding = huge });
                         }
                     }
                 }
@@ -243,23 +243,23 @@ public class ChooseSolarBuilding : MonoBehaviour {
     public void ExistHugeBuilding() {
         ExistHuge = false;
         string nowwhere = GameObject.Find("GlobalEco").GetComponent<GlobalEco>().NowWhereAreAcutally;
-        var maps = GameObject.Find("GlobalEco").GetComponent<MapList>().all.data;
-        foreach (var sun in maps.sun_data) {
+        var data = GameObject.Find("GlobalEco").GetComponent<MapList>().all.data;
+        foreach (var sun in data.sun_data) {
             if (sun.sun_name == nowwhere) {
                 Debug.Log("星系为" + nowwhere);
-                foreach (var position in sun.planet_data) {
-                    if (position.planet_name == Mid.name) {//应该是重复的，需要卫星组件
-                        foreach (var buildinglist in position.building_data) {
-                            if (buildinglist.HugeBuilding == true) {
+                foreach (var planet in sun.planet_data) {
+                    if (planet.planet_name == Mid.name) {//应该是重复的，需要卫星组件
+                        foreach (var building in planet.building_data) {
+                            if (building.HugeBuilding == true) {
                                 ExistHuge = true;
                                 break;
                             }
                         }
                     }
-                    foreach (var position_ in position.satellite_data) {
-                        if (position_.satellite_name == Mid.name) {//应该是重复的，需要行星组件
-                            foreach (var buildinglist in position_.building_data) {
-                                if (buildinglist.HugeBuilding == true) {
+                    foreach (var satellite in planet.satellite_data) {
+                        if (satellite.satellite_name == Mid.name) {//应该是重复的，需要行星组件
+                            foreach (var building in satellite.building_data) {
+                                if (building.HugeBuilding == true) {
                                     ExistHuge = true;
                                     break;
                                 }
@@ -273,165 +273,165 @@ public class ChooseSolarBuilding : MonoBehaviour {
 
     //显示恒星建筑物
     public void OutPutBD_solar() {
-        List_Solar[] What = GameObject.Find("Control").GetComponent<BuildingInformSolar>().building_data_Solar;
+        List_Solar[] building_data = GameObject.Find("Control").GetComponent<BuildingInformSolar>().building_data_Solar;
         BuildingName = BuildingListText_Solar.GetComponent<Dropdown>().captionText.text;
         Text text = OrbitBuildings_Solar.GetComponent<Text>();
         text.text = null;
-        for (int a = 0; a < What.Length; a++) {
-            if (What[a].name == BuildingName) {
-                text.text = What[a].introuduce + "\n";
-                if (What[a].IronGet < 0f)
+        for (int a = 0; a < building_data.Length; a++) {
+            if (building_data[a].name == BuildingName) {
+                text.text = building_data[a].introuduce + "\n";
+                if (building_data[a].IronGet < 0f)
                 {
-                    text.text += "消耗" + What[a].IronGet.ToString() + "矿物\n";
+                    text.text += "消耗" + building_data[a].IronGet.ToString() + "矿物\n";
                 }
-                if (What[a].IronGet > 0f)
+                if (building_data[a].IronGet > 0f)
                 {
-                    text.text += "获得" + What[a].IronGet.ToString() + "矿物\n";
+                    text.text += "获得" + building_data[a].IronGet.ToString() + "矿物\n";
                 }
-                if (What[a].EnergyGet < 0f)
+                if (building_data[a].EnergyGet < 0f)
                 {
-                    text.text += "消耗" + What[a].EnergyGet.ToString() + "能源\n";
+                    text.text += "消耗" + building_data[a].EnergyGet.ToString() + "能源\n";
                 }
-                if (What[a].EnergyGet > 0f)
+                if (building_data[a].EnergyGet > 0f)
                 {
-                    text.text += "获得" + What[a].EnergyGet.ToString() + "能源\n";
+                    text.text += "获得" + building_data[a].EnergyGet.ToString() + "能源\n";
                 }
-                if (What[a].ByteGet < 0f)
+                if (building_data[a].ByteGet < 0f)
                 {
-                    text.text += "消耗" + What[a].ByteGet.ToString() + "行政\n";
+                    text.text += "消耗" + building_data[a].ByteGet.ToString() + "行政\n";
                 }
-                if (What[a].ByteGet > 0f)
+                if (building_data[a].ByteGet > 0f)
                 {
-                    text.text += "获得" + What[a].ByteGet.ToString() + "行政\n";
+                    text.text += "获得" + building_data[a].ByteGet.ToString() + "行政\n";
                 }
-                if (What[a].AlloyGet < 0f)
+                if (building_data[a].AlloyGet < 0f)
                 {
-                    text.text += "消耗" + What[a].AlloyGet.ToString() + "合金\n";
+                    text.text += "消耗" + building_data[a].AlloyGet.ToString() + "合金\n";
                 }
-                if (What[a].AlloyGet > 0f)
+                if (building_data[a].AlloyGet > 0f)
                 {
-                    text.text += "获得" + What[a].AlloyGet.ToString() + "合金\n";
+                    text.text += "获得" + building_data[a].AlloyGet.ToString() + "合金\n";
                 }
-                if (What[a].PeopleGetMax < 0f)
+                if (building_data[a].PeopleGetMax < 0f)
                 {
-                    text.text += "消耗" + What[a].PeopleGetMax.ToString() + "人口上限\n";
+                    text.text += "消耗" + building_data[a].PeopleGetMax.ToString() + "人口上限\n";
                 }
-                if (What[a].PeopleGetMax > 0f)
+                if (building_data[a].PeopleGetMax > 0f)
                 {
-                    text.text += "获得" + What[a].PeopleGetMax.ToString() + "人口上限\n";
+                    text.text += "获得" + building_data[a].PeopleGetMax.ToString() + "人口上限\n";
                 }
-                if (What[a].FakePeopleGetMax < 0f)
+                if (building_data[a].FakePeopleGetMax < 0f)
                 {
-                    text.text += "消耗" + What[a].FakePeopleGetMax.ToString() + "仿生人口上限\n";
+                    text.text += "消耗" + building_data[a].FakePeopleGetMax.ToString() + "仿生人口上限\n";
                 }
-                if (What[a].FakePeopleGetMax > 0f)
+                if (building_data[a].FakePeopleGetMax > 0f)
                 {
-                    text.text += "获得" + What[a].FakePeopleGetMax.ToString() + "仿生人口上限\n";
+                    text.text += "获得" + building_data[a].FakePeopleGetMax.ToString() + "仿生人口上限\n";
                 }
                 //每月进出
-                if (What[a].everyMonth.IronGetEver < 0f)
+                if (building_data[a].everyMonth.IronGetEver < 0f)
                 {
-                    text.text += "每月消耗" + What[a].everyMonth.IronGetEver.ToString() + "矿物\n";
+                    text.text += "每月消耗" + building_data[a].everyMonth.IronGetEver.ToString() + "矿物\n";
                 }
-                if (What[a].everyMonth.IronGetEver > 0f)
+                if (building_data[a].everyMonth.IronGetEver > 0f)
                 {
-                    text.text += "每月获得" + What[a].everyMonth.IronGetEver.ToString() + "矿物\n";
+                    text.text += "每月获得" + building_data[a].everyMonth.IronGetEver.ToString() + "矿物\n";
                 }
-                if (What[a].everyMonth.EnergyGetEver < 0f)
+                if (building_data[a].everyMonth.EnergyGetEver < 0f)
                 {
-                    text.text += "每月消耗" + What[a].everyMonth.EnergyGetEver.ToString() + "能源\n";
+                    text.text += "每月消耗" + building_data[a].everyMonth.EnergyGetEver.ToString() + "能源\n";
                 }
-                if (What[a].everyMonth.EnergyGetEver > 0f)
+                if (building_data[a].everyMonth.EnergyGetEver > 0f)
                 {
-                    text.text += "每月获得" + What[a].everyMonth.EnergyGetEver.ToString() + "能源\n";
+                    text.text += "每月获得" + building_data[a].everyMonth.EnergyGetEver.ToString() + "能源\n";
                 }
-                if (What[a].everyMonth.FoodGetEver < 0f)
+                if (building_data[a].everyMonth.FoodGetEver < 0f)
                 {
-                    text.text += "每月消耗" + What[a].everyMonth.FoodGetEver.ToString() + "食物\n";
+                    text.text += "每月消耗" + building_data[a].everyMonth.FoodGetEver.ToString() + "食物\n";
                 }
-                if (What[a].everyMonth.FoodGetEver > 0f)
+                if (building_data[a].everyMonth.FoodGetEver > 0f)
                 {
-                    text.text += "每月获得" + What[a].everyMonth.FoodGetEver.ToString() + "食物\n";
+                    text.text += "每月获得" + building_data[a].everyMonth.FoodGetEver.ToString() + "食物\n";
                 }
-                if (What[a].everyMonth.FakePopGetEver < 0f)
+                if (building_data[a].everyMonth.FakePopGetEver < 0f)
                 {
-                    text.text += "每月消耗" + What[a].everyMonth.FakePopGetEver.ToString() + "仿生人口\n";
+                    text.text += "每月消耗" + building_data[a].everyMonth.FakePopGetEver.ToString() + "仿生人口\n";
                 }
-                if (What[a].everyMonth.FakePopGetEver > 0f)
+                if (building_data[a].everyMonth.FakePopGetEver > 0f)
                 {
-                    text.text += "每月获得" + What[a].everyMonth.FakePopGetEver.ToString() + "仿生人口\n";
+                    text.text += "每月获得" + building_data[a].everyMonth.FakePopGetEver.ToString() + "仿生人口\n";
                 }
-                if (What[a].everyMonth.IronTranEver < 0f)
+                if (building_data[a].everyMonth.IronTranEver < 0f)
                 {
-                    text.text += "每月运输" + What[a].everyMonth.IronTranEver.ToString() + "矿物\n";
+                    text.text += "每月运输" + building_data[a].everyMonth.IronTranEver.ToString() + "矿物\n";
                 }
-                if (What[a].everyMonth.IronTranEver > 0f)
+                if (building_data[a].everyMonth.IronTranEver > 0f)
                 {
-                    text.text += "每月接收" + What[a].everyMonth.IronTranEver.ToString() + "矿物\n";
+                    text.text += "每月接收" + building_data[a].everyMonth.IronTranEver.ToString() + "矿物\n";
                 }
-                if (What[a].everyMonth.EnergyTranEver < 0f)
+                if (building_data[a].everyMonth.EnergyTranEver < 0f)
                 {
-                    text.text += "每月运输" + What[a].everyMonth.EnergyTranEver.ToString() + "能源\n";
+                    text.text += "每月运输" + building_data[a].everyMonth.EnergyTranEver.ToString() + "能源\n";
                 }
-                if (What[a].everyMonth.EnergyTranEver > 0f)
+                if (building_data[a].everyMonth.EnergyTranEver > 0f)
                 {
-                    text.text += "每月接收" + What[a].everyMonth.EnergyTranEver.ToString() + "能源\n";
+                    text.text += "每月接收" + building_data[a].everyMonth.EnergyTranEver.ToString() + "能源\n";
                 }
-                if (What[a].everyMonth.FoodTranEver < 0f)
+                if (building_data[a].everyMonth.FoodTranEver < 0f)
                 {
-                    text.text += "每月运输" + What[a].everyMonth.FoodTranEver.ToString() + "食物\n";
+                    text.text += "每月运输" + building_data[a].everyMonth.FoodTranEver.ToString() + "食物\n";
                 }
-                if (What[a].everyMonth.FoodTranEver > 0f)
+                if (building_data[a].everyMonth.FoodTranEver > 0f)
                 {
-                    text.text += "每月接收" + What[a].everyMonth.FoodTranEver.ToString() + "食物\n";
+                    text.text += "每月接收" + building_data[a].everyMonth.FoodTranEver.ToString() + "食物\n";
                 }
-                if (What[a].everyMonth.SciencePointGetEver < 0f)
+                if (building_data[a].everyMonth.SciencePointGetEver < 0f)
                 {
-                    text.text += "每月消耗" + What[a].everyMonth.SciencePointGetEver.ToString() + "科研点\n";
+                    text.text += "每月消耗" + building_data[a].everyMonth.SciencePointGetEver.ToString() + "科研点\n";
                 }
-                if (What[a].everyMonth.SciencePointGetEver > 0f)
+                if (building_data[a].everyMonth.SciencePointGetEver > 0f)
                 {
-                    text.text += "每月获得" + What[a].everyMonth.SciencePointGetEver.ToString() + "科研点\n";
+                    text.text += "每月获得" + building_data[a].everyMonth.SciencePointGetEver.ToString() + "科研点\n";
                 }
-                if (What[a].everyMonth.BytePointGetEver < 0f)
+                if (building_data[a].everyMonth.BytePointGetEver < 0f)
                 {
-                    text.text += "每月消耗" + What[a].everyMonth.BytePointGetEver.ToString() + "比特\n";
+                    text.text += "每月消耗" + building_data[a].everyMonth.BytePointGetEver.ToString() + "比特\n";
                 }
-                if (What[a].everyMonth.BytePointGetEver > 0f)
+                if (building_data[a].everyMonth.BytePointGetEver > 0f)
                 {
-                    text.text += "每月获得" + What[a].everyMonth.BytePointGetEver.ToString() + "比特\n";
+                    text.text += "每月获得" + building_data[a].everyMonth.BytePointGetEver.ToString() + "比特\n";
                 }
-                if (What[a].everyMonth.AlloyPointGetEver < 0f)
+                if (building_data[a].everyMonth.AlloyPointGetEver < 0f)
                 {
-                    text.text += "每月消耗" + What[a].everyMonth.AlloyPointGetEver.ToString() + "杂合金\n";
+                    text.text += "每月消耗" + building_data[a].everyMonth.AlloyPointGetEver.ToString() + "杂合金\n";
                 }
-                if (What[a].everyMonth.AlloyPointGetEver > 0f)
+                if (building_data[a].everyMonth.AlloyPointGetEver > 0f)
                 {
-                    text.text += "每月获得" + What[a].everyMonth.AlloyPointGetEver.ToString() + "杂合金\n";
+                    text.text += "每月获得" + building_data[a].everyMonth.AlloyPointGetEver.ToString() + "杂合金\n";
                 }
-                if (What[a].everyMonth.AdminPointGetEver < 0f)
+                if (building_data[a].everyMonth.AdminPointGetEver < 0f)
                 {
-                    text.text += "每月消耗" + What[a].everyMonth.AdminPointGetEver.ToString() + "行政能力\n";
+                    text.text += "每月消耗" + building_data[a].everyMonth.AdminPointGetEver.ToString() + "行政能力\n";
                 }
-                if (What[a].everyMonth.AdminPointGetEver > 0f)
+                if (building_data[a].everyMonth.AdminPointGetEver > 0f)
                 {
-                    text.text += "每月获得" + What[a].everyMonth.AdminPointGetEver.ToString() + "行政能力\n";
+                    text.text += "每月获得" + building_data[a].everyMonth.AdminPointGetEver.ToString() + "行政能力\n";
                 }
-                if (What[a].everyMonth.MoneyPointGetEver < 0f)
+                if (building_data[a].everyMonth.MoneyPointGetEver < 0f)
                 {
-                    text.text += "每月消耗" + What[a].everyMonth.MoneyPointGetEver.ToString() + "货币\n";
+                    text.text += "每月消耗" + building_data[a].everyMonth.MoneyPointGetEver.ToString() + "货币\n";
                 }
-                if (What[a].everyMonth.MoneyPointGetEver > 0f)
+                if (building_data[a].everyMonth.MoneyPointGetEver > 0f)
                 {
-                    text.text += "每月获得" + What[a].everyMonth.MoneyPointGetEver.ToString() + "货币\n";
+                    text.text += "每月获得" + building_data[a].everyMonth.MoneyPointGetEver.ToString() + "货币\n";
                 }
-                if (What[a].PopNeed > 0f)
+                if (building_data[a].PopNeed > 0f)
                 {
-                    text.text += "需要" + What[a].PopNeed.ToString() + "工人\n";
+                    text.text += "需要" + building_data[a].PopNeed.ToString() + "工人\n";
                 }
-                if (What[a].ProPopNeed > 0f)
+                if (building_data[a].ProPopNeed > 0f)
                 {
-                    text.text += "需要" + What[a].ProPopNeed.ToString() + "专家\n";
+                    text.text += "需要" + building_data[a].ProPopNeed.ToString() + "专家\n";
                 }
             }
         }
@@ -449,43 +449,43 @@ public class ChooseSolarBuilding : MonoBehaviour {
     }
 
     public void BuildHere_solar() {
-        List_Solar[] What = GameObject.Find("Control").GetComponent<BuildingInformSolar>().building_data_Solar;
+        List_Solar[] building_data = GameObject.Find("Control").GetComponent<BuildingInformSolar>().building_data_Solar;
         BuildingName = GameObject.Find("SolarBuildingsList").GetComponent<Dropdown>().captionText.text;
         if (BuildingName != "未选中") {
             bool huge = false;
             ExistHugeBuilding_solar();
 
             //确定花费铁的数量           
-            foreach (var yx in What)
+            foreach (var building in building_data)
             {
-                if (yx.name == BuildingName)
+                if (building.name == BuildingName)
                 {
-                    ironcost = -yx.IronGet;
-                    energycost = -yx.EnergyGet;
-                    bytecost = -yx.ByteGet;
-                    alloycost = -yx.AlloyGet;
-                    admincost = -yx.AdminGet;
-                    moneycost = -yx.MoneyGet;
-                    huge = yx.Huge;
+                    ironcost = -building.IronGet;
+                    energycost = -building.EnergyGet;
+                    bytecost = -building.ByteGet;
+                    alloycost = -building.AlloyGet;
+                    admincost = -building.AdminGet;
+                    moneycost = -building.MoneyGet;
+                    huge = building.Huge;
                 }
             }
             var mid = GameObject.Find(GameObject.Find("GlobalEco").GetComponent<GlobalEco>().NowWhereAreAcutally);//获取中心，以此为基准进行建造
-            var gl = GameObject.Find("GlobalEco");
-            var iron = gl.GetComponent<MapList>().all.data.eco_data[gl.GetComponent<GlobalEco>().NowEcoSolarListIndex];//用于存放资源
-            var allpoints = gl.GetComponent<MapList>().all.data.point_data;//用于存放交易点   
+            var global = GameObject.Find("GlobalEco");
+            var eco = global.GetComponent<MapList>().all.data.eco_data[global.GetComponent<GlobalEco>().NowEcoSolarListIndex];//用于存放资源
+            var allpoints = global.GetComponent<MapList>().all.data.point_data;//用于存放交易点   
             
-            if (iron.ironnum >= ironcost && iron.energynum >= energycost && allpoints.byte_point>=bytecost && allpoints.alloy_point>=alloycost && allpoints.admin_point>=admincost && allpoints.money_point>=moneycost) {
+            if (eco.ironnum >= ironcost && eco.energynum >= energycost && allpoints.byte_point>=bytecost && allpoints.alloy_point>=alloycost && allpoints.admin_point>=admincost && allpoints.money_point>=moneycost) {
                 if (huge == false) {//如果不是巨构，则生成在以中心的某个位置
-                    float xx = Random.Range(0f, 360f);
-                    float x = mid.transform.position.x + 40f * Mathf.Cos(xx * 3.14f / 180);
-                    float z = mid.transform.position.z + 40f * Mathf.Sin(xx * 3.14f / 180);
+                    float angle = Random.Range(0f, 360f);
+                    float x = mid.transform.position.x + 40f * Mathf.Cos(angle * 3.14f / 180);
+                    float z = mid.transform.position.z + 40f * Mathf.Sin(angle * 3.14f / 180);
                     GameObject build_clone = Instantiate(Building, new Vector3(x, mid.transform.position.y, z), Quaternion.identity);
                     build_clone.transform.parent = mid.transform;
                     build_clone.transform.localScale = new Vector3(1.5f, 1.5f, 1.5f);
                     build_clone.AddComponent<Rotation>().mid = mid;
                     build_clone.name = BuildingName;
-                    iron.ironnum = iron.ironnum - ironcost;//减少资源
-                    iron.energynum = iron.energynum - energycost;//减少资源
+                    eco.ironnum = eco.ironnum - ironcost;//减少资源
+                    eco.energynum = eco.energynum - energycost;//减少资源
 
                     allpoints.byte_point = allpoints.byte_point - bytecost;//减少交易点
                     allpoints.alloy_point = allpoints.alloy_point - alloycost;//减少交易点
@@ -504,8 +504,8 @@ public class ChooseSolarBuilding : MonoBehaviour {
                         build_clone.transform.localScale = new Vector3(1.5f, 1.5f, 1.5f);
                         build_clone.name = BuildingName;
 
-                        iron.ironnum = iron.ironnum - ironcost;//减少资源
-                        iron.energynum = iron.energynum - energycost;//减少资源
+                        eco.ironnum = eco.ironnum - ironcost;//减少资源
+                        eco.energynum = eco.energynum - energycost;//减少资源
 
                         allpoints.byte_point = allpoints.byte_point - bytecost;//减少交易点
                         allpoints.alloy_point = allpoints.alloy_point - alloycost;//减少交易点
@@ -520,7 +520,7 @@ public class ChooseSolarBuilding : MonoBehaviour {
                         MessageBoxV2.AddMessage("该恒星已经包含一个巨构了", 3);
                     }
                 }
-            gl.GetComponent<GlobalEco>().UpdateResource();
+            global.GetComponent<GlobalEco>().UpdateResource();
             }
             else {
                 MessageBoxV2.AddMessage("建造失败-资源储量不足", 3);
@@ -532,8 +532,8 @@ public class ChooseSolarBuilding : MonoBehaviour {
 
     public void GetInBuildingInList_solar(string buildingname, bool huge) {
         string nowwhere = GameObject.Find("GlobalEco").GetComponent<GlobalEco>().NowWhereAreAcutally;
-        var maps = GameObject.Find("GlobalEco").GetComponent<MapList>().all.data;
-        foreach (var sun in maps.sun_data) {
+        var data = GameObject.Find("GlobalEco").GetComponent<MapList>().all.data;
+        foreach (var sun in data.sun_data) {
             if (sun.sun_name == nowwhere) {
                 Debug.Log("星系为" + nowwhere);                  
                     sun.building_data.Add(new MapList.Space_Building() { BuildingName = buildingname, HugeBuilding = huge });              
@@ -545,12 +545,12 @@ public class ChooseSolarBuilding : MonoBehaviour {
     public void ExistHugeBuilding_solar() {
         ExistHuge = false;
         string nowwhere = GameObject.Find("GlobalEco").GetComponent<GlobalEco>().NowWhereAreAcutally;
-        var maps = GameObject.Find("GlobalEco").GetComponent<MapList>().all.data;
-        foreach (var sun in maps.sun_data) {
+        var data = GameObject.Find("GlobalEco").GetComponent<MapList>().all.data;
+        foreach (var sun in data.sun_data) {
             if (sun.sun_name == nowwhere) {
                 Debug.Log("星系为" + nowwhere);
-                foreach (var buildinglist in sun.building_data) {
-                    if (buildinglist.HugeBuilding == true) {
+                foreach (var building in sun.building_data) {
+                    if (building.HugeBuilding == true) {
                         ExistHuge = true;
                         break;
                     }
