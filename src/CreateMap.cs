@@ -753,13 +753,13 @@ public class CreateMap : MonoBehaviour
     //从列表查找星球（2级）
     private void GetInPlanetInList()
     {
-        GameObject geg = GameObject.Find("GlobalEco");
+        GameObject global = GameObject.Find("GlobalEco");
 
-        all = geg.GetComponent<MapList>().all;
+        all = global.GetComponent<MapList>().all;
 
-        NowMapListIndex = geg.GetComponent<GlobalEco>().NowMapListIndex;
+        NowMapListIndex = global.GetComponent<GlobalEco>().NowMapListIndex;
 
-        PlanetName = geg.GetComponent<GlobalEco>().NowWhereAreAcutally;
+        PlanetName = global.GetComponent<GlobalEco>().NowWhereAreAcutally;
 
         Debug.Log(NowMapListIndex);
 
@@ -799,8 +799,8 @@ public class CreateMap : MonoBehaviour
                 if(planetdata[i].planetname == PlanetName)
                 {
 
-                    geg.GetComponent<GlobalEco>().NowMapListIndex = i;
-                    NowMapListIndex = geg.GetComponent<GlobalEco>().NowMapListIndex;
+                    global.GetComponent<GlobalEco>().NowMapListIndex = i;
+                    NowMapListIndex = global.GetComponent<GlobalEco>().NowMapListIndex;
                     Debug.Log("Map序号" + NowMapListIndex);
                 }
             }
@@ -809,8 +809,8 @@ public class CreateMap : MonoBehaviour
             {
                 if(ecodata[i].planetname == PlanetName)
                 {
-                    geg.GetComponent<GlobalEco>().NowEcoListIndex = i;
-                    NowEcoListIndex = geg.GetComponent<GlobalEco>().NowEcoListIndex;
+                    global.GetComponent<GlobalEco>().NowEcoListIndex = i;
+                    NowEcoListIndex = global.GetComponent<GlobalEco>().NowEcoListIndex;
                     Debug.Log("Eco序号" + NowEcoListIndex);
                 }
             }
@@ -819,8 +819,8 @@ public class CreateMap : MonoBehaviour
             {
                 if (ecodata[i].planetname == SolarName)
                 {
-                    geg.GetComponent<GlobalEco>().NowEcoSolarListIndex = i;
-                    NowEcoSolarListIndex = geg.GetComponent<GlobalEco>().NowEcoSolarListIndex;
+                    global.GetComponent<GlobalEco>().NowEcoSolarListIndex = i;
+                    NowEcoSolarListIndex = global.GetComponent<GlobalEco>().NowEcoSolarListIndex;
                     Debug.Log("星系Eco序号" + NowEcoSolarListIndex);
                 }
             }
@@ -870,25 +870,25 @@ public class CreateMap : MonoBehaviour
 
         Destory();
 
-        GameObject moves = GameObject.Find("GlobalEco");
+        GameObject global = GameObject.Find("GlobalEco");
         GameObject maps = GameObject.Find("地表(Clone)");
 
         //确定星球数据
-        foreach (MapList.Sun_List po in moves.GetComponent<MapList>().all.data.sun_data)
+        foreach (MapList.Sun_List sun in global.GetComponent<MapList>().all.data.sun_data)
         {
-            if(po.sun_name == SolarName)
+            if(sun.sun_name == SolarName)
             {
-                foreach(MapList.Planet_List apo in po.planet_data)
+                foreach(MapList.Planet_List planet in sun.planet_data)
                 {
-                    if(apo.planet_name + "地表"== PlanetName)
+                    if(planet.planet_name + "地表"== PlanetName)
                     {
-                        PlanetClass = apo.planet_class;
+                        PlanetClass = planet.planet_class;
                     }
-                    foreach (MapList.Satellite_List bpo in apo.satellite_data)
+                    foreach (MapList.Satellite_List satellite in planet.satellite_data)
                     {
-                        if(bpo.satellite_name + "地表" == PlanetName)
+                        if(satellite.satellite_name + "地表" == PlanetName)
                         {
-                            PlanetClass = bpo.satellite_class;
+                            PlanetClass = satellite.satellite_class;
                         }
                     }
                 }

@@ -323,10 +323,10 @@ public class GlobalEco : MonoBehaviour
         {
             if (NowWhereAreAcutally == "宇宙"&&PointResources)
             {
-                Text Resources = PointResources.GetComponent<Text>();
-                if (Resources)
+                Text resourcesText = PointResources.GetComponent<Text>();
+                if (resourcesText)
                 {
-                    Resources.text=("科研点:"
+                    resourcesText.text=("科研点:"
                                     + PointData.science_point.ToString("f2")
                                     + "\n比特:"
                                     + PointData.byte_point.ToString("f2")
@@ -335,10 +335,10 @@ public class GlobalEco : MonoBehaviour
             }
             if (NowWhereAreAcutally != "宇宙"&& SolarResources && int_Now_2 != 999)
             {
-                Text Resources = SolarResources.GetComponent<Text>();
-                if (Resources)
+                Text resourcesText = SolarResources.GetComponent<Text>();
+                if (resourcesText)
                 {
-                    Resources.text =( "当前恒星系:" + NowWhereAreAcutally + "系"
+                    resourcesText.text =( "当前恒星系:" + NowWhereAreAcutally + "系"
                                        + "\n铁:" + EcoData[int_Now_2].ironnum.ToString("f2") + "/" + EcoData[int_Now_2].ironmax.ToString("f2")
                                        + "\n能源:" + EcoData[int_Now_2].energynum.ToString("f2") + "/" + EcoData[int_Now_2].energymax.ToString("f2")
                                        + "\n食物:" + EcoData[int_Now_2].foodnum.ToString("f2") + "/" + EcoData[int_Now_2].foodmax.ToString("f2")

@@ -207,21 +207,21 @@ public class IndefinBuildingList : MonoBehaviour
         }
 
         List<Building> data=control.GetComponent<BuildingList>().all.data;
-        List[] go=control.GetComponent<BuildingInform>().building_data;
+        List[] building_data=control.GetComponent<BuildingInform>().building_data;
         List<BuildingScience> rule=globaleco.GetComponent<MapList>().all.data.science_data.buildingsciences;
 
         data.Clear();
 
         if(gge.NowWhereAre=="太空")
         {
-           List[] go1 = GameObject.Find("BackControl").GetComponent<BuildingInform>().building_data;
-           for(int i=0;i<=go1.Length-1;i++)
+           List[] backup = GameObject.Find("BackControl").GetComponent<BuildingInform>().building_data;
+           for(int i=0;i<=backup.Length-1;i++)
            {
-              go[i]=Newtonsoft.Json.JsonConvert.DeserializeObject<List>(Newtonsoft.Json.JsonConvert.SerializeObject(go1[i]));//复制备份，CallAwake 只放大副本
+              building_data[i]=Newtonsoft.Json.JsonConvert.DeserializeObject<List>(Newtonsoft.Json.JsonConvert.SerializeObject(backup[i]));//复制备份，CallAwake 只放大副本
            }
         }
 
-            foreach(List c in go)
+            foreach(List c in building_data)
             {
                 int BuildingLevel=1; int NeedLevel=1;//影响因子
                 if(c.WaterNeedRate!=0){ if(c.everyMonth.IronGetEver >= 0){c.everyMonth.IronGetEver = c.everyMonth.IronGetEver * (WaterRate/c.WaterNeedRate);}
@@ -299,13 +299,13 @@ public class IndefinBuildingList : MonoBehaviour
 
         if(control.GetComponent<BuildingInformSolar>())
         {
-            List<BuildingListSolar.Building_Solar> data1 = control.GetComponent<BuildingListSolar>().all.data;
-            List_Solar[] go1=control.GetComponent<BuildingInformSolar>().building_data_Solar;
+            List<BuildingListSolar.Building_Solar> solarData = control.GetComponent<BuildingListSolar>().all.data;
+            List_Solar[] solarBuildings=control.GetComponent<BuildingInformSolar>().building_data_Solar;
 
-            data1.Clear();
-            foreach(List_Solar a in go1)
+            solarData.Clear();
+            foreach(List_Solar a in solarBuildings)
             {
-                data1.Add(new BuildingListSolar.Building_Solar{
+                solarData.Add(new BuildingListSolar.Building_Solar{
                   buildingname=a.name,
                   builidingcount=0,
                   oneironoutput=a.everyMonth.IronGetEver,//每个的矿石产量
@@ -331,7 +331,6 @@ public class IndefinBuildingList : MonoBehaviour
     public void GetIndex()
     {
         Debug.Log("执行建筑数量计算");
-        BuildingList BuidingListJson = GameObject.Find("Control").GetComponent<BuildingList>();
 
         //引擎出参
         if(gge.NowMapListIndex != 999)
@@ -363,10 +362,8 @@ public class IndefinBuildingList : MonoBehaviour
     public void GetSolarIndex()
     {
         Debug.Log("执行建筑数量计算");
-        BuildingList BuidingListJson = GameObject.Find("Control").GetComponent<BuildingList>();
-        List<Sun_List> SolarData=globaleco.GetComponent<MapList>().all.data.sun_data;
-        List[] BuildingList=control.GetComponent<BuildingInform>().building_data;
-        List_Solar[] BuildingListSolar=GameObject.Find("Control").GetComponent<BuildingInformSolar>().building_data_Solar;
+        List[] buildings=control.GetComponent<BuildingInform>().building_data;
+        List_Solar[] solarBuildings=GameObject.Find("Control").GetComponent<BuildingInformSolar>().building_data_Solar;
         string where=gge.NowWhereAreAcutally;
         List<Sun_List> SolarUpdateData=globaleco.GetComponent<MapList>().all.data.sun_data;
         for(int i=0;i<=control.GetComponent<BuildingList>().all.data.Count-1;i++){ control.GetComponent<BuildingList>().all.data[i].builidingcount =0;}
@@ -378,7 +375,7 @@ public class IndefinBuildingList : MonoBehaviour
             {
                 foreach(Space_Building sb in a.building_data)
                 {
-                    foreach(List_Solar bls in BuildingListSolar)
+                    foreach(List_Solar bls in solarBuildings)
                     {
                         if(sb.BuildingName == bls.name)
                         {
@@ -396,7 +393,7 @@ public class IndefinBuildingList : MonoBehaviour
                 {
                     foreach(Space_Building c in b.building_data)
                     {
-                        foreach(List d in BuildingList)
+                        foreach(List d in buildings)
                         {
                             if(c.BuildingName == d.name)
                             {
@@ -414,7 +411,7 @@ public class IndefinBuildingList : MonoBehaviour
                     {
                         foreach(Space_Building e in d.building_data)
                         {
-                             foreach(List f in BuildingList)
+                             foreach(List f in buildings)
                             {
                                 if(e.BuildingName == f.name)
                                 {
