@@ -200,35 +200,35 @@ public class CultureIf : MonoBehaviour
     public void GiveBuff()
     {
         List<MapList.OtherCultureAttitude> CultureInfo = GameObject.Find("GlobalEco").GetComponent<MapList>().all.data.culture_data;
-        List< MapList.Sun_List> AllPlanet= GameObject.Find("GlobalEco").GetComponent<MapList>().all.data.sun_data;
+        List< MapList.Sun_List> suns= GameObject.Find("GlobalEco").GetComponent<MapList>().all.data.sun_data;
         // The flag is declared once for the whole scan and is reset only right after an add. Once
         // an existing buff with this name is found, no later planet or satellite in the scan
         // receives the buff.
-        bool buff = false;
+        bool found = false;
         foreach (MapList.OtherCultureAttitude it in CultureInfo)
         {
             if (it.CultureName == Vide.GetComponent<VIDE_Assign>().alias)
             {
-                foreach (MapList.Sun_List szj in AllPlanet)
+                foreach (MapList.Sun_List sun in suns)
                 {
-                    foreach (MapList.Planet_List item in szj.planet_data)
+                    foreach (MapList.Planet_List item in sun.planet_data)
                     {
                         // The culture's place is compared with planet names here and with each
                         // planet's satellite names below, so the place can be either kind of body.
                         if (item.planet_name == it.CulturePlace)
                         {                           
-                            foreach (MapList.Planet_Buff it1 in item.buff_data)
+                            foreach (MapList.Planet_Buff buff in item.buff_data)
                             {
-                                if (it1.BuffName == buffname)
+                                if (buff.BuffName == buffname)
                                 {
-                                    buff = true;
+                                    found = true;
                                     break;
                                 }
                             }
-                            if (buff == false)
+                            if (found == false)
                             {
                                 item.buff_data.Add(new MapList.Planet_Buff { BuffName = buffname, BuffActive = true, BuffDiscribe = buffdis });
-                                buff = false;
+                                found = false;
                                 // This break leaves the current sun's planet loop. After adding to
                                 // a planet, that planet's satellites and the sun's remaining
                                 // planets are skipped, but other suns are still scanned.
@@ -239,18 +239,18 @@ public class CultureIf : MonoBehaviour
                         {
                             if (satellite.satellite_name == it.CulturePlace)
                             {
-                                foreach (MapList.Planet_Buff it1 in satellite.buff_data)
+                                foreach (MapList.Planet_Buff buff in satellite.buff_data)
                                 {
-                                    if (it1.BuffName == buffname)
+                                    if (buff.BuffName == buffname)
                                     {
-                                        buff = true;
+                                        found = true;
                                         break;
                                     }
                                 }
-                                if (buff == false)
+                                if (found == false)
                                 {
                                     satellite.buff_data.Add(new MapList.Planet_Buff { BuffName = buffname, BuffActive = true, BuffDiscribe = buffdis });
-                                    buff = false;
+                                    found = false;
                                     // Here the break leaves only the satellite loop of the current
                                     // planet.
                                     break;
@@ -268,26 +268,26 @@ public class CultureIf : MonoBehaviour
     public void RemoveBuff()
     {
         List<MapList.OtherCultureAttitude> CultureInfo = GameObject.Find("GlobalEco").GetComponent<MapList>().all.data.culture_data;
-        List<MapList.Sun_List> AllPlanet = GameObject.Find("GlobalEco").GetComponent<MapList>().all.data.sun_data;
+        List<MapList.Sun_List> suns = GameObject.Find("GlobalEco").GetComponent<MapList>().all.data.sun_data;
         foreach (MapList.OtherCultureAttitude it in CultureInfo)
         {
             if (it.CultureName == Vide.GetComponent<VIDE_Assign>().alias)
             {
-                foreach (MapList.Sun_List szj in AllPlanet)
+                foreach (MapList.Sun_List sun in suns)
                 {
-                    foreach (MapList.Planet_List item in szj.planet_data)
+                    foreach (MapList.Planet_List item in sun.planet_data)
                     {
                         if (item.planet_name == it.CulturePlace)
                         {
-                            foreach (MapList.Planet_Buff it1 in item.buff_data)
+                            foreach (MapList.Planet_Buff buff in item.buff_data)
                             {
-                                if (it1.BuffName == buffname)
+                                if (buff.BuffName == buffname)
                                 {
                                     // Breaking right after Remove is required, because continuing
                                     // a foreach over a list that was just changed throws
                                     // InvalidOperationException. It also means only the first buff
                                     // with this name is removed from each place.
-                                    item.buff_data.Remove(it1);
+                                    item.buff_data.Remove(buff);
                                     break;
                                 }
                             }
@@ -296,11 +296,11 @@ public class CultureIf : MonoBehaviour
                         {
                             if (satellite.satellite_name == it.CulturePlace)
                             {
-                                foreach (MapList.Planet_Buff it1 in satellite.buff_data)
+                                foreach (MapList.Planet_Buff buff in satellite.buff_data)
                                 {
-                                    if (it1.BuffName == buffname)
+                                    if (buff.BuffName == buffname)
                                     {
-                                        satellite.buff_data.Remove(it1);
+                                        satellite.buff_data.Remove(buff);
                                         break;
                                     }
                                 }

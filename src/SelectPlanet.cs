@@ -34,37 +34,37 @@ public class SelectPlanet : MonoBehaviour
 
     private void OnMouseDown()
     {
-        GameObject star= GameObject.Find("GlobalEco");
-        int sciecelevel = star.GetComponent<MapList>().all.data.science_data.GlobalLevel;
+        GameObject global= GameObject.Find("GlobalEco");
+        int sciencelevel = global.GetComponent<MapList>().all.data.science_data.GlobalLevel;
 
 
         // Matches this GameObject's name against planet and satellite names; if nothing matches,
         // the fields keep this object's values from its previous click or their defaults.
-        foreach (var C in star.GetComponent<MapList>().all.data.sun_data)
+        foreach (var sun in global.GetComponent<MapList>().all.data.sun_data)
         {
-            foreach (var D in C.planet_data)
+            foreach (var planet in sun.planet_data)
             {
-                if (D.planet_name == this.name)
+                if (planet.planet_name == this.name)
                 {
                     //保存临时变量
-                    planetclass = D.planet_class;
-                    planet_r= D.planet_r;
-                    planet_d= D.planet_d;
-                    satellite_count= D.satellite_data.Count;
-                    sunname=C.sun_name;
+                    planetclass = planet.planet_class;
+                    planet_r= planet.planet_r;
+                    planet_d= planet.planet_d;
+                    satellite_count= planet.satellite_data.Count;
+                    sunname=sun.sun_name;
                     // Keeps a reference to the saved list rather than a copy.
-                    buffdata=D.buff_data;
+                    buffdata=planet.buff_data;
                     break;
                 }
-                foreach(var E in D.satellite_data){
-                    if (E.satellite_name == this.name)
+                foreach(var satellite in planet.satellite_data){
+                    if (satellite.satellite_name == this.name)
                     {
-                        planetclass = E.satellite_class;
-                        planet_r= E.satellite_r;
-                        planet_d= E.satellite_d;
+                        planetclass = satellite.satellite_class;
+                        planet_r= satellite.satellite_r;
+                        planet_d= satellite.satellite_d;
                         satellite_count= 0;
-                        sunname=C.sun_name;
-                        buffdata=E.buff_data;
+                        sunname=sun.sun_name;
+                        buffdata=satellite.buff_data;
                         break;
                     }
                 }
@@ -101,7 +101,7 @@ public class SelectPlanet : MonoBehaviour
           }
 
           //如果足够解锁
-          if(sciecelevel>=LevelNeed ){
+          if(sciencelevel>=LevelNeed ){
         // Tells the screen switcher which surface to open: this object's name plus 地表.
         GameObject.Find("OpenPlantView").GetComponent<ChangeScreen>().Where_Actually=this.name+"地表";
 
@@ -113,8 +113,6 @@ public class SelectPlanet : MonoBehaviour
         GameObject.Find("Control").GetComponent<SolarBuilding>().Mid = this.gameObject;
 
         //渐变不透明度使其避免遮挡行星
-        List<Renderer> renders = new List<Renderer>();
-        GetComponentsInChildren<Renderer>(true, renders);
 
         //之前的星球恢复不透明
         if(oldobj!=null){
@@ -142,23 +140,23 @@ public class SelectPlanet : MonoBehaviour
         oldobj = this.gameObject;
         //加载信息文件
 
-        Text Pla = GameObject.Find("PlanetInformation").GetComponent<Text>();
+        Text info = GameObject.Find("PlanetInformation").GetComponent<Text>();
 
         //更改信息文件
 
-        Pla.text = "当前选中：" + this.name + "\n" + "星球类型：" + planetclass + "\n" + 
+        info.text = "当前选中：" + this.name + "\n" + "星球类型：" + planetclass + "\n" + 
         "星球面积：" + planet_r.ToString() + "\n" + "星球轨道半径："  +planet_d.ToString() + "\n" + 
         "星球卫星数：" + satellite_count.ToString()+ "\n";
 
         //验证是否为空
         if(buffdata!=null){
            //buff列表
-           foreach (var E in buffdata) {
+           foreach (var buff in buffdata) {
 
               // Only buffs with BuffActive set are appended, one per line.
-              if(E.BuffActive)
+              if(buff.BuffActive)
               {
-                 Pla.text+=E.BuffName+":"+E.BuffDiscribe+"\n";
+                 info.text+=buff.BuffName+":"+buff.BuffDiscribe+"\n";
               }
            }   
        }

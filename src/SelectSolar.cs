@@ -38,8 +38,6 @@ public class SelectSolar : MonoBehaviour
             GameObject.Find("Galaxy Camera").transform.LookAt(this.transform.position);
             //检查星球数据表中是否存在该星系
             CheckSolarExist();
-            List<Renderer> aa = new List<Renderer>();
-            this.gameObject.GetComponentsInChildren(true, aa);
             }
             else
             {

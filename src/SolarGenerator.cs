@@ -81,19 +81,19 @@ public class SolarGenerator : MonoBehaviour
         globaleco.GetComponent<GlobalEco>().NowWhereAreAcutally=SolarName;
         //星球创建资源环境说明该星系已经创建过了，此时应当将其设置为
         globaleco. GetComponent<GlobalEco>().SolarResources = GameObject.Find("SolarResources");//激活资源合词
-       bool a=false;
+       bool exists=false;
         List<Eco> list=globaleco.GetComponent<MapList>().all.data.eco_data;
 
         // Eco entries are keyed by system name stored in planetname. An entry is added only when
         // none matches, so repeated visits do not create duplicates.
         foreach(Eco e in list){
             if(e.planetname==SolarName){
-                a=true;
+                exists=true;
                 Debug.Log("已存在这个星系Eco");
                 break;
             }
         }
-        if(!a){
+        if(!exists){
             globaleco.GetComponent<MapList>().all.data.eco_data.Add(
             new Eco()
             {
@@ -134,7 +134,7 @@ public class SolarGenerator : MonoBehaviour
     public void CreateSolar(string solarname){
         //创造恒星和行星
 
-       GameObject bullist=GameObject.Find("Control");
+       GameObject control=GameObject.Find("Control");
 
         foreach(Sun_List s in  GameObject.Find("GlobalEco").GetComponent<MapList>().all.data.sun_data){
 
@@ -162,7 +162,7 @@ public class SolarGenerator : MonoBehaviour
                         GameObject go=GameObject.Instantiate((GameObject)Resources.Load("太空建筑/"+sb.BuildingName),new Vector3 (sun.transform.position.x,sun.transform.position.y,sun.transform.position.z),Quaternion.identity);
                         go.transform.parent=sun.transform;
                         go.transform.localScale=new Vector3 (1.5f,1.5f,1.5f);
-                        bullist.GetComponent<IndefinBuildingList>().PutInData_Solar(sb.BuildingName);
+                        control.GetComponent<IndefinBuildingList>().PutInData_Solar(sb.BuildingName);
                     }else{
                         // Entries named "未选中" create no object and are not passed to
                         // PutInData_Solar.
@@ -176,7 +176,7 @@ public class SolarGenerator : MonoBehaviour
                         go.transform.parent=sun.transform;
                         go.transform.localScale=new Vector3 (1.5f,1.5f,1.5f);
                         go.AddComponent<Rotation>().mid=sun;
-                        bullist.GetComponent<IndefinBuildingList>().PutInData_Solar(sb.BuildingName);
+                        control.GetComponent<IndefinBuildingList>().PutInData_Solar(sb.BuildingName);
 
                         }
                    }
@@ -224,7 +224,7 @@ public class SolarGenerator : MonoBehaviour
                         }
                         // Unlike the star's buildings, every planet building name reaches
                         // PutInData, whether huge or not and with no "未选中" check.
-                        bullist.GetComponent<IndefinBuildingList>().PutInData(sb.BuildingName);
+                        control.GetComponent<IndefinBuildingList>().PutInData(sb.BuildingName);
 
                         }
 
@@ -263,7 +263,7 @@ public class SolarGenerator : MonoBehaviour
                             go.transform.parent=satellite.transform;
                             go.transform.localScale=new Vector3 (1.5f,1.5f,1.5f);
                             }
-                            bullist.GetComponent<IndefinBuildingList>().PutInData(sb.BuildingName);
+                            control.GetComponent<IndefinBuildingList>().PutInData(sb.BuildingName);
 
                         }
                     }
