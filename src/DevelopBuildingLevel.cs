@@ -37,7 +37,6 @@ public class DevelopBuildingLevel : MonoBehaviour
         plane.GetComponent<CanvasGroup>().interactable = true;
         plane.GetComponent<CanvasGroup>().blocksRaycasts = true;
         //数据读写
-        MapList.Point Point = GameObject.Find("GlobalEco").GetComponent<MapList>().all.data.point_data;
         MapList.Science Science = GameObject.Find("GlobalEco").GetComponent<MapList>().all.data.science_data;
         // Every tagged button is refreshed, and each shows the base costs from its own component
         // rather than those of the button that opened the panel.

@@ -18,15 +18,11 @@ public class DevelopGlobalLevel : MonoBehaviour
     public void ShowLevel()
     {
 
-        //自己的面板
-        GameObject plane = GameObject.Find("GlobalEco");
-        //数据读写
-        MapList.Point Point = GameObject.Find("GlobalEco").GetComponent<MapList>().all.data.point_data;
-        MapList.Science Science = GameObject.Find("GlobalEco").GetComponent<MapList>().all.data.science_data;
+        GameObject global = GameObject.Find("GlobalEco");
 
 
         GameObject levelText = GameObject.Find("GlobalLevel");
-        int level = plane.GetComponent<MapList>().all.data.science_data.GlobalLevel;
+        int level = global.GetComponent<MapList>().all.data.science_data.GlobalLevel;
 
         levelText.GetComponent<Text>().text = "产业等级: < " + level.ToString() + " >\n升级到下一级需要科研点："+(SciencePointCost*level*level).ToString() + "\n升级到下一级需要比特：" + (BytePointCost * level * level).ToString();
 
@@ -34,13 +30,12 @@ public class DevelopGlobalLevel : MonoBehaviour
 
     public void Develop()
     {
-        GameObject plane = GameObject.Find("GlobalEco");
+        GameObject global = GameObject.Find("GlobalEco");
         //数据读写
         MapList.Point Point = GameObject.Find("GlobalEco").GetComponent<MapList>().all.data.point_data;
-        MapList.Science Science = GameObject.Find("GlobalEco").GetComponent<MapList>().all.data.science_data;
 
 
-        int level = plane.GetComponent<MapList>().all.data.science_data.GlobalLevel;
+        int level = global.GetComponent<MapList>().all.data.science_data.GlobalLevel;
         // The cap works as it does for building upgrades: any level below 100 can be raised, and
         // any level at all can be raised when the PlayerPrefs float under this key is 0 or
         // missing.
@@ -53,7 +48,7 @@ public class DevelopGlobalLevel : MonoBehaviour
                 level++;
                 // level is a local copy of the int field, so the new value must be written back
                 // before ShowLevel reads it.
-                plane.GetComponent<MapList>().all.data.science_data.GlobalLevel = level;
+                global.GetComponent<MapList>().all.data.science_data.GlobalLevel = level;
                 ShowLevel();
             }
         }

@@ -52,11 +52,11 @@ public class SaveAndLoad : MonoBehaviour
         // must hold a Text.
         for (int i = 1; i <= 3; i++)
         {
-            string path2 = path + "/Save"+i.ToString()+ ".json";
+            string slotPath = path + "/Save"+i.ToString()+ ".json";
 
-            Debug.Log(path2);
+            Debug.Log(slotPath);
             //如果文件存在
-            if (File.Exists(path2))
+            if (File.Exists(slotPath))
             {
               GameObject.Find("Save-"+i.ToString()).transform.GetChild(0).GetComponent<Text>().text="已存在"+i.ToString();
             }
@@ -162,7 +162,6 @@ public class SaveAndLoad : MonoBehaviour
         }
         //从文件读取Json格式
         string msg = File.ReadAllText(Path.Combine(path, fileName));
-        MapList.Alldata updata = GameObject.Find("GlobalEco").GetComponent<MapList>().all.data;
 
         // Replaces the whole Alldata instance, so lists held elsewhere, such as SelectPlanet's
         // buffdata, keep pointing at the old data.
