@@ -26,16 +26,16 @@ public class BuildingInformSolar : MonoBehaviour
         // dropdown.
         if (self.gameObject.name == "Control")
         {
-            MapList.Science scien = GameObject.Find("GlobalEco").GetComponent<MapList>().all.data.science_data;
+            MapList.Science science = GameObject.Find("GlobalEco").GetComponent<MapList>().all.data.science_data;
             // This is the dropdown's own options list, so the Add calls below append straight to
             // it.
-            List<Dropdown.OptionData> BuildinglistList = BuildingsList.GetComponent<Dropdown>().options;
+            List<Dropdown.OptionData> options = BuildingsList.GetComponent<Dropdown>().options;
             foreach(List_Solar building in building_data_Solar)
             {
                 bool Has = false;
                 // Only the first science entry with a matching name counts, because of the break.
                 // Later entries with the same name are ignored.
-                foreach(MapList.BuildingScience buildingScience in scien.buildingsciences)
+                foreach(MapList.BuildingScience buildingScience in science.buildingsciences)
                 {
                     if (buildingScience.BuildingName == building.name)
                     {
@@ -43,7 +43,7 @@ public class BuildingInformSolar : MonoBehaviour
                             building.Unlock = buildingScience.Unlock;
                             if (buildingScience.Unlock == true)
                             {
-                                BuildinglistList.Add(new Dropdown.OptionData() { text = building.name });
+                                options.Add(new Dropdown.OptionData() { text = building.name });
                             }
                         }//恢复上次Unlock
                         Has = true;
@@ -54,9 +54,9 @@ public class BuildingInformSolar : MonoBehaviour
                 {
                     // Adding the entry here saves the starting state, so FirstUnlock only matters
                     // on the first load that sees this building.
-                    scien.buildingsciences.Add(new MapList.BuildingScience { BuildingName = building.name, Unlock = building.FirstUnlock });
+                    science.buildingsciences.Add(new MapList.BuildingScience { BuildingName = building.name, Unlock = building.FirstUnlock });
                     if (building.FirstUnlock == true)
-                        BuildinglistList.Add(new Dropdown.OptionData() { text = building.name });
+                        options.Add(new Dropdown.OptionData() { text = building.name });
                 }
             }
         }

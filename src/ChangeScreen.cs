@@ -57,25 +57,25 @@ public class ChangeScreen : MonoBehaviour
     /// </summary>
     public void CallBack(Scene scene, LoadSceneMode sceneType)
     {
-        GameObject GlobalEco = GameObject.Find("GlobalEco");
-        GlobalEco ecodata = GlobalEco.GetComponent<GlobalEco>();
+        GameObject global = GameObject.Find("GlobalEco");
+        GlobalEco globalEco = global.GetComponent<GlobalEco>();
         Debug.Log(scene.name + "加载完成!");
 
         if (scene.name == "星球地表")
         {
-            ecodata.Control = GameObject.Find("Control");
-            ecodata.PlanetResources = GameObject.Find("PlanetResources");
-            ecodata.SimplePlanetResources = GameObject.Find("SimplePlanetResources");
-            ecodata.TimeLine = GameObject.Find("TimeLine");//DontDestroyOnLoad切换场景的时候物体可能会丢失
-            List<MapList.Planet> planetlist = GlobalEco.GetComponent<MapList>().all.data.planet_data;
-            List<MapList.Eco> Ecolist = GlobalEco.GetComponent<MapList>().all.data.eco_data;
+            globalEco.Control = GameObject.Find("Control");
+            globalEco.PlanetResources = GameObject.Find("PlanetResources");
+            globalEco.SimplePlanetResources = GameObject.Find("SimplePlanetResources");
+            globalEco.TimeLine = GameObject.Find("TimeLine");//DontDestroyOnLoad切换场景的时候物体可能会丢失
+            List<MapList.Planet> planetlist = global.GetComponent<MapList>().all.data.planet_data;
+            List<MapList.Eco> Ecolist = global.GetComponent<MapList>().all.data.eco_data;
 
             // 999 marks "not found". Resetting it here stops an index from the previous scene
             // surviving a failed lookup.
-            ecodata.NowMapListIndex = 999;
-            ecodata.NowMapSolarListIndex = 999;
-            ecodata.NowEcoListIndex = 999;
-            ecodata.NowEcoSolarListIndex = 999;
+            globalEco.NowMapListIndex = 999;
+            globalEco.NowMapSolarListIndex = 999;
+            globalEco.NowEcoListIndex = 999;
+            globalEco.NowEcoSolarListIndex = 999;
             if (planetlist.Count != 0)
             {
                 if (planetlist != null)
@@ -83,17 +83,17 @@ public class ChangeScreen : MonoBehaviour
                     for (int i = 0; i < planetlist.Count; i++)
                     {
                         // The first planet whose name equals the actual location wins.
-                        if (planetlist[i].planetname == GlobalEco.GetComponent<GlobalEco>().NowWhereAreAcutally)
+                        if (planetlist[i].planetname == globalEco.NowWhereAreAcutally)
                         {
-                            ecodata.NowMapListIndex = i;
+                            globalEco.NowMapListIndex = i;
                             break;
                         }
                     }
                     for (int i = 0; i < Ecolist.Count; i++)
                     {
-                        if (Ecolist[i].planetname == GlobalEco.GetComponent<GlobalEco>().NowWhereAreAcutally)
+                        if (Ecolist[i].planetname == globalEco.NowWhereAreAcutally)
                         {
-                            ecodata.NowEcoListIndex = i;
+                            globalEco.NowEcoListIndex = i;
                             break;
                         }
                     }
@@ -103,20 +103,20 @@ public class ChangeScreen : MonoBehaviour
                         // CreateMap.SolarName, not through the current location.
                         if (Ecolist[i].planetname == CreateMap.SolarName)
                         {
-                            ecodata.NowEcoSolarListIndex = i;
+                            globalEco.NowEcoSolarListIndex = i;
                             break;
                         }
                     }
                 }
-                Debug.Log("当前位置为：" + ecodata.NowWhereAreAcutally);
-                Debug.Log("Map序号：" + ecodata.NowMapListIndex);
-                Debug.Log("Eco序号：" + ecodata.NowEcoListIndex);
-                Debug.Log("星系Eco序号：" + ecodata.NowEcoSolarListIndex);
+                Debug.Log("当前位置为：" + globalEco.NowWhereAreAcutally);
+                Debug.Log("Map序号：" + globalEco.NowMapListIndex);
+                Debug.Log("Eco序号：" + globalEco.NowEcoListIndex);
+                Debug.Log("星系Eco序号：" + globalEco.NowEcoSolarListIndex);
                 // GetIndex is called even when no planet matched.
                 GameObject.Find("Control").GetComponent<IndefinBuildingList>().GetIndex();
                 // For example, an actual location missing from planet_data leaves 999 here, so the
                 // map is not built and nothing is hidden.
-                if (GlobalEco.GetComponent<GlobalEco>().NowMapListIndex == 999)
+                if (globalEco.NowMapListIndex == 999)
                 {
                     Debug.Log("没有找到符合要求的Map序号");
                 }
@@ -130,9 +130,9 @@ public class ChangeScreen : MonoBehaviour
         // The space scene only rebinds its three objects and does no index lookup.
         if (scene.name == "太空")
         {
-            ecodata.Control = GameObject.Find("Control");
-            ecodata.PointResources = GameObject.Find("PointResources");
-            ecodata.TimeLine = GameObject.Find("TimeLine");
+            globalEco.Control = GameObject.Find("Control");
+            globalEco.PointResources = GameObject.Find("PointResources");
+            globalEco.TimeLine = GameObject.Find("TimeLine");
         }
         // Detaching here keeps later loads from running this again unless a new transition
         // subscribes.

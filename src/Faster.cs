@@ -13,7 +13,7 @@ public class Faster : MonoBehaviour
 		// Find all static meshes in the child of this object.
 		MeshFilter[] filters = GetComponentsInChildren<MeshFilter>();
 
-		// Combine each static meshe.
+		// Combine each static mesh.
 		CombineInstance[] combiners= new CombineInstance[filters.Length];
 
 		// Collection for the entire set of materials from meshes found on this GameObject and its children.
@@ -35,7 +35,7 @@ public class Faster : MonoBehaviour
             combiners[n].mesh = filter.sharedMesh;
 			combiners[n].transform = ToLocal * filter.transform.localToWorldMatrix;
 
-			// Disable the original meshe renderer.
+			// Disable the original mesh renderer.
 			render.enabled = false;
 
 			materials [n++] = render.sharedMaterial;
@@ -45,20 +45,20 @@ public class Faster : MonoBehaviour
 
 
         
-        // Create our new mesh but not overlapping the existence.They are each others''
-        MeshFilter AllFilters= GetComponent<MeshFilter>();
+        // Create the combined mesh on this object's own filter.
+        MeshFilter combinedFilter= GetComponent<MeshFilter>();
 		Mesh mesh = new Mesh ();
 		mesh.name = "Combined";
-		AllFilters.mesh=mesh;
+		combinedFilter.mesh=mesh;
 		// With mergeSubMeshes false, each combine entry becomes its own submesh, so submesh i uses
 		// materials[i]; sources without a renderer or a mesh have no entry. Only the first material
 		// of each source is kept.
 		mesh.CombineMeshes (combiners,false);
 
 		// We enable the new mesh at last.
-		MeshRenderer AllRender = GetComponent<MeshRenderer> ();
-		AllRender.sharedMaterials = materials;
-		AllRender.enabled = true;
+		MeshRenderer combinedRender = GetComponent<MeshRenderer> ();
+		combinedRender.sharedMaterials = materials;
+		combinedRender.enabled = true;
 
 		// Update collider if exist any collider.
 		MeshCollider coll = GetComponent<MeshCollider> ();

@@ -14,7 +14,7 @@ public class FocusPlanet : MonoBehaviour
     public GameObject 轨道建造;
     public GameObject 星球文明;
     public string Where;
-    GameObject what;
+    GameObject target;
 
     public void FocusOn()
     {
@@ -22,16 +22,16 @@ public class FocusPlanet : MonoBehaviour
         // GameObject.Find only finds active objects.
         if (Where != "")
         {
-            what = GameObject.Find(Where);
+            target = GameObject.Find(Where);
 
             MainCamera.SetActive(false);
             Camera.SetActive(true);
 
             // The camera sits in front of the object along z, at 20 times the object's x scale. A
             // planet at (0, 0, 0) with scale 2 puts the camera at (0, 0, 40).
-            Camera.transform.position = new Vector3(what.transform.position.x, what.transform.position.y, what.transform.position.z + what.transform.localScale.x * 20);
+            Camera.transform.position = new Vector3(target.transform.position.x, target.transform.position.y, target.transform.position.z + target.transform.localScale.x * 20);
 
-            Camera.transform.LookAt(what.transform);
+            Camera.transform.LookAt(target.transform);
             // Parenting makes the camera follow the planet as it moves, and FocusOff unparents it.
             Camera.transform.parent = GameObject.Find(Where).transform;
             if (星系建筑.GetComponent<HidePlane>().IsHide == false)

@@ -35,7 +35,7 @@ public static class Noise
         float min = float.MaxValue;
 
         float halfWidth = mapWidth / 2f;
-        float Halfheight = mapHeight / 2f;
+        float halfHeight = mapHeight / 2f;
 
         for (int y = 0; y < mapHeight; y++)
         {
@@ -50,7 +50,7 @@ public static class Noise
                     // Sampling relative to the map centre makes scale changes zoom about the
                     // centre rather than a corner.
                     float sampleX = (x-halfWidth ) / scale * frequency +octaveOffsets[i].x;
-                    float sampleY =( y-Halfheight) / scale * frequency + octaveOffsets[i].y;
+                    float sampleY =( y-halfHeight) / scale * frequency + octaveOffsets[i].y;
 
                     // Remapped from 0..1 to -1..1 so octaves can cancel as well as add.
                     float perlinValue = Mathf.PerlinNoise(sampleX, sampleY) * 2 - 1;
