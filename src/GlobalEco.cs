@@ -302,7 +302,7 @@ public class GlobalEco : MonoBehaviour
     {
         //我们可以检索到eco
         int int_Now = NowEcoListIndex;
-        int int_Now_2 = NowEcoSolarListIndex;
+        int int_NowSolar = NowEcoSolarListIndex;
         List<MapList.Eco> EcoData = GetComponent<MapList>().all.data.eco_data;
         MapList.Point PointData = GetComponent<MapList>().all.data.point_data;
 
@@ -333,26 +333,26 @@ public class GlobalEco : MonoBehaviour
                                     + "\n");
                 }
             }
-            if (NowWhereAreAcutally != "宇宙"&& SolarResources && int_Now_2 != 999)
+            if (NowWhereAreAcutally != "宇宙"&& SolarResources && int_NowSolar != 999)
             {
                 Text resourcesText = SolarResources.GetComponent<Text>();
                 if (resourcesText)
                 {
                     resourcesText.text =( "当前恒星系:" + NowWhereAreAcutally + "系"
-                                       + "\n铁:" + EcoData[int_Now_2].ironnum.ToString("f2") + "/" + EcoData[int_Now_2].ironmax.ToString("f2")
-                                       + "\n能源:" + EcoData[int_Now_2].energynum.ToString("f2") + "/" + EcoData[int_Now_2].energymax.ToString("f2")
-                                       + "\n食物:" + EcoData[int_Now_2].foodnum.ToString("f2") + "/" + EcoData[int_Now_2].foodmax.ToString("f2")
-                                       + "\n人口:" + EcoData[int_Now_2].popnum.ToString("f2") + "/" + EcoData[int_Now_2].popmax.ToString("f2")
-                                       + "\n仿生人:" + EcoData[int_Now_2].fakepopnum.ToString("f2") + "/" + EcoData[int_Now_2].fakepopmax.ToString("f2")
-                                       + "\n铁(产出):" + EcoData[int_Now_2].ironever.ToString("f2") + " 铁(运输):" + EcoData[int_Now_2].irontranever.ToString("f2")
-                                       + "\n能源(产出):" + EcoData[int_Now_2].energyever.ToString("f2") + " 能源(运输):" + EcoData[int_Now_2].energytranever.ToString("f2")
-                                       + "\n食物(产出):" + EcoData[int_Now_2].foodever.ToString("f2") + " 食物(消耗):" + (-EcoData[int_Now_2].popnum * 0.2).ToString("f2") + "\n食物(运输):" + EcoData[int_Now_2].foodtranever.ToString("f2")
-                                       + "\n人口(产出):" + EcoData[int_Now_2].popever.ToString("f2") + "\n仿生人(产出):" + EcoData[int_Now_2].fakepopever.ToString("f2") +
-                                       "\n科研点(产出):" + EcoData[int_Now_2].sciencepointever.ToString("f2") +
-                                       "\n比特(产出):" + EcoData[int_Now_2].bytepointever.ToString("f2") +
-                                       "\n杂合金(产出):" + EcoData[int_Now_2].alloypointever.ToString("f2") +
-                                       "\n行政能力(产出):" + EcoData[int_Now_2].adminpointever.ToString("f2") +
-                                       "\n货币(产出):" + EcoData[int_Now_2].moneypointever.ToString("f2") +
+                                       + "\n铁:" + EcoData[int_NowSolar].ironnum.ToString("f2") + "/" + EcoData[int_NowSolar].ironmax.ToString("f2")
+                                       + "\n能源:" + EcoData[int_NowSolar].energynum.ToString("f2") + "/" + EcoData[int_NowSolar].energymax.ToString("f2")
+                                       + "\n食物:" + EcoData[int_NowSolar].foodnum.ToString("f2") + "/" + EcoData[int_NowSolar].foodmax.ToString("f2")
+                                       + "\n人口:" + EcoData[int_NowSolar].popnum.ToString("f2") + "/" + EcoData[int_NowSolar].popmax.ToString("f2")
+                                       + "\n仿生人:" + EcoData[int_NowSolar].fakepopnum.ToString("f2") + "/" + EcoData[int_NowSolar].fakepopmax.ToString("f2")
+                                       + "\n铁(产出):" + EcoData[int_NowSolar].ironever.ToString("f2") + " 铁(运输):" + EcoData[int_NowSolar].irontranever.ToString("f2")
+                                       + "\n能源(产出):" + EcoData[int_NowSolar].energyever.ToString("f2") + " 能源(运输):" + EcoData[int_NowSolar].energytranever.ToString("f2")
+                                       + "\n食物(产出):" + EcoData[int_NowSolar].foodever.ToString("f2") + " 食物(消耗):" + (-EcoData[int_NowSolar].popnum * 0.2).ToString("f2") + "\n食物(运输):" + EcoData[int_NowSolar].foodtranever.ToString("f2")
+                                       + "\n人口(产出):" + EcoData[int_NowSolar].popever.ToString("f2") + "\n仿生人(产出):" + EcoData[int_NowSolar].fakepopever.ToString("f2") +
+                                       "\n科研点(产出):" + EcoData[int_NowSolar].sciencepointever.ToString("f2") +
+                                       "\n比特(产出):" + EcoData[int_NowSolar].bytepointever.ToString("f2") +
+                                       "\n杂合金(产出):" + EcoData[int_NowSolar].alloypointever.ToString("f2") +
+                                       "\n行政能力(产出):" + EcoData[int_NowSolar].adminpointever.ToString("f2") +
+                                       "\n货币(产出):" + EcoData[int_NowSolar].moneypointever.ToString("f2") +
                                        "\n");
                 }
             }
